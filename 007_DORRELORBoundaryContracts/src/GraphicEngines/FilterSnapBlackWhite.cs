@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace DORRELOR.BoundaryContracts.GraphicEngines
+{
+    /// <summary>
+    ///     FilterSnapBlackWhite class.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class FilterSnapBlackWhite
+    {
+        /// <summary>
+        ///     Gets or sets the black point.
+        /// </summary>
+        [DataMember]
+        public BlackWhitePointSettings BlackPoint { get; set; } = new BlackWhitePointSettings();
+
+        /// <summary>
+        ///     Gets or sets the white point.
+        /// </summary>
+        [DataMember]
+        public BlackWhitePointSettings WhitePoint { get; set; } = new BlackWhitePointSettings();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DORRELOR.BoundaryContracts.Presets {
+    /// <summary>
+    /// Stores information about a color profile
+    /// </summary>
+    public class ColorProfilePreset : GenericPreset<ColorProfileSettings> {
+    }
+}

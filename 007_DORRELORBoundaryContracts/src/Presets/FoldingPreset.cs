@@ -1,0 +1,7 @@
+namespace DORRELOR.BoundaryContracts.Presets {
+    /// <summary>
+    /// Stores information about a folding configuration
+    /// </summary>
+    public class FoldingPreset : GenericPreset<FoldingSettings> {
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using De.Lantavo.Common.Model;
+using De.Lantavo.EngineJobDefinition.Model;
+
+namespace De.Lantavo.GraphicsEngine
+{
+    /// <summary>
+    /// Type of the command (used for type safety).
+    /// </summary>
+    public enum LantavoGffCommandType
+    {
+        /// <summary>
+        /// The unknown type
+        /// </summary>
+        Unknown = -1,
+        /// <summary>
+        /// The file size type
+        /// </summary>
+        FileSizeDetection,
+        /// <summary>
+        /// The preview generation type
+        /// </summary>
+        PreviewGeneration,
+        /// <summary>
+        /// The preview tile generation type
+        /// </summary>
+        PreviewGenerationTile,
+        /// <summary>
+        /// The histogram generation type
+        /// </summary>
+        HistogramGeneration,
+        /// <summary>
+        /// The print type
+        /// </summary>
+        Print,
+        /// <summary>
+        /// The multipage PS separation type
+        /// </summary>
+        MultipagePsSeparation,
+        /// <summary>
+        /// The scan processing type
+        /// </summary>
+        ScanProcessing,
+        /// <summary>
+        /// The dithering type
+        /// </summary>
+        Dither,
+        /// <summary>
+        /// The file processing type
+        /// </summary>
+        FileProcessing
+    }
+
+    /// <summary>
+    /// Priority of the command (used for type safety).
+    /// </summary>
+    public enum LantavoGffCommandPriority
+    {
+        /// <summary>
+        /// The unknown prioritiy
+        /// </summary>
+        Unknown = -1,
+        /// <summary>
+        /// The low priority
+        /// </summary>
+        Low,
+        /// <summary>
+        /// The medium priority
+        /// </summary>
+        Medium,
+        /// <summary>
+        /// The high priority
+        /// </summary>
+        High
+    }
+}
