@@ -29,7 +29,7 @@ namespace De.Lantavo.Common
 			}
 		}
 
-		private LantavoColorantColor _monochromeColorant = LantavoColorantColor.Black;
+		private LantavoColorantColor _monochromeColorant = LantavoColorantColor.BlackColorant;
 		[DataMember]
 		public LantavoColorantColor MonochromeColorant
 		{
@@ -128,8 +128,8 @@ namespace De.Lantavo.Common
 			// Tiers are edited in place; colorants other than black and cyan are left alone, and
 			// OrderBy keeps input order for equal maxima.
 			List<LantavoAccountingTierEntry> colorTiersList = tiers.Where (x => x.IsColor).OrderBy (y => y.MaximumCoverage).ToList ();
-			List<LantavoAccountingTierEntry> monoTiersList = tiers.Where (x => !x.IsColor && x.MonochromeColorant == LantavoColorantColor.Black).OrderBy (y => y.MaximumCoverage).ToList ();
-			List<LantavoAccountingTierEntry> cyanTiersList = tiers.Where (x => !x.IsColor && x.MonochromeColorant == LantavoColorantColor.Cyan).OrderBy (y => y.MaximumCoverage).ToList ();
+			List<LantavoAccountingTierEntry> monoTiersList = tiers.Where (x => !x.IsColor && x.MonochromeColorant == LantavoColorantColor.BlackColorant).OrderBy (y => y.MaximumCoverage).ToList ();
+			List<LantavoAccountingTierEntry> cyanTiersList = tiers.Where (x => !x.IsColor && x.MonochromeColorant == LantavoColorantColor.CyanColorant).OrderBy (y => y.MaximumCoverage).ToList ();
 			// Each tier starts where the previous one ended, e.g. black maxima 20, 60, 80 become
 			// 0–20, 20–60, 60–100.
 			double min = 0;
@@ -154,7 +154,7 @@ namespace De.Lantavo.Common
 			if (monoTiersList.Count != 0)
 				monoTiersList.Last ().MaximumCoverage = 100;
 			else
-				tiers.Add (new LantavoAccountingTierEntry { MinimumCoverage = 0, MaximumCoverage = 100, IsColor = false, MonochromeColorant = LantavoColorantColor.Black, IsActive = true, IsVisible = true, TagType = LantavoTagType.SystemTag, DisplayName = "Monochrome", LocalizationKey=string.Empty });
+				tiers.Add (new LantavoAccountingTierEntry { MinimumCoverage = 0, MaximumCoverage = 100, IsColor = false, MonochromeColorant = LantavoColorantColor.BlackColorant, IsActive = true, IsVisible = true, TagType = LantavoTagType.SystemTag, DisplayName = "Monochrome", LocalizationKey=string.Empty });
 
 			min = 0;
 			foreach (LantavoAccountingTierEntry tier in cyanTiersList)
@@ -165,7 +165,7 @@ namespace De.Lantavo.Common
 			if (cyanTiersList.Count != 0)
 				cyanTiersList.Last ().MaximumCoverage = 100;
 			else
-				tiers.Add (new LantavoAccountingTierEntry { MinimumCoverage = 0, MaximumCoverage = 100, IsColor = false, MonochromeColorant = LantavoColorantColor.Cyan, IsActive = true, IsVisible = true, TagType = LantavoTagType.SystemTag, DisplayName = "Cyan", LocalizationKey = string.Empty });
+				tiers.Add (new LantavoAccountingTierEntry { MinimumCoverage = 0, MaximumCoverage = 100, IsColor = false, MonochromeColorant = LantavoColorantColor.CyanColorant, IsActive = true, IsVisible = true, TagType = LantavoTagType.SystemTag, DisplayName = "Cyan", LocalizationKey = string.Empty });
 		}
 
 		/// <summary>
@@ -178,8 +178,8 @@ namespace De.Lantavo.Common
 			if (tiers.Any ())
 			{
 				List<LantavoAccountingTierEntry> colorTiersList = tiers.Where (x => x.IsColor).OrderBy (y => y.MaximumCoverage).ToList ();
-				List<LantavoAccountingTierEntry> monoTiersList = tiers.Where (x => x.IsColor == false && x.MonochromeColorant == LantavoColorantColor.Black).OrderBy (y => y.MaximumCoverage).ToList ();
-				List<LantavoAccountingTierEntry> cyanTiersList = tiers.Where (x => x.IsColor == false && x.MonochromeColorant == LantavoColorantColor.Cyan).OrderBy (y => y.MaximumCoverage).ToList ();
+				List<LantavoAccountingTierEntry> monoTiersList = tiers.Where (x => x.IsColor == false && x.MonochromeColorant == LantavoColorantColor.BlackColorant).OrderBy (y => y.MaximumCoverage).ToList ();
+				List<LantavoAccountingTierEntry> cyanTiersList = tiers.Where (x => x.IsColor == false && x.MonochromeColorant == LantavoColorantColor.CyanColorant).OrderBy (y => y.MaximumCoverage).ToList ();
 				double min = 0;
 				foreach (LantavoAccountingTierEntry tier in colorTiersList)
 				{

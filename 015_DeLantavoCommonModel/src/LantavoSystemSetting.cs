@@ -1,0 +1,9 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// The system behaviour and the job processing steps of the server.
+    /// </summary>
+    public class LantavoSystemSetting
+    {
+    }
+}
