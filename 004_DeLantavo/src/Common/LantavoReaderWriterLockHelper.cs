@@ -23,8 +23,8 @@ namespace De.Lantavo.Common
         }
 
         /// <summary>
-        /// If EnterMode throws, the finally disposes the half made wrapper; a wrapper that did get
-        /// in is handed to the caller, who then owns it.
+        /// If EnterMode throws, the half made wrapper holds no lock and is dropped; a wrapper that
+        /// did get in is handed to the caller, who then owns it.
         /// </summary>
         public static LantavoReaderWriterLockSlimBasicWrapper CreateEnteredLockWrapper(ReaderWriterLockSlim slimReaderWriterLock, LantavoReaderWriterLockSlimMode mode)
         {
@@ -41,9 +41,12 @@ namespace De.Lantavo.Common
             }
             finally
             {
-                // The wrapper may already hold no lock here, and in that case Exit can throw
-                // SynchronizationLockException.
-                wrapper?.Dispose();
+                // The wrapper holds no lock here, so it is only marked disposed: exiting would
+                // throw SynchronizationLockException and hide the exception of EnterMode.
+                if (wrapper != null)
+                {
+                    wrapper._disposed = true;
+                }
             }
             return result;
         }

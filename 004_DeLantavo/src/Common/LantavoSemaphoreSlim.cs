@@ -27,7 +27,7 @@ namespace De.Lantavo.Common
         /// Gets the current number of threads that are entered into the semaphore.
         /// </summary>
         /// <returns>The number of threads currently in the semaphore.</returns>
-        public int EnteredCount => MaximumCount - _semaphore.CurrentCount;
+        public int EnteredCount => _grantableCount - _semaphore.CurrentCount;
 
         /// <summary>
         /// Gets the number of unfinished jobs in the semaphore (entered and waiting).
@@ -39,7 +39,7 @@ namespace De.Lantavo.Common
         /// Gets the number of waiting jobs in the semaphore.
         /// </summary>
         /// <returns>The estimated number of waited.</returns>
-        public int WaitingCount => _occupyingCount - (MaximumCount - _semaphore.CurrentCount);
+        public int WaitingCount => _occupyingCount - EnteredCount;
 
         #endregion // Calculated Properties
 
@@ -347,6 +347,7 @@ namespace De.Lantavo.Common
         #region Fields
 
         private readonly SemaphoreSlim _semaphore;
+        private readonly Int32 _grantableCount;
         /// <summary>
         /// volatile lets the count properties read these without the lock. Writes happen only under
         /// _syncOccupyingCount.
@@ -367,7 +368,10 @@ namespace De.Lantavo.Common
         /// <exception cref="ArgumentOutOfRangeException">The value of <paramref name="initialCount"/> is invalid.</exception>
         public LantavoSemaphoreSlim(Int32 initialCount, Boolean isMaxCount)
             : this(initialCount, isMaxCount ? initialCount : Int32.MaxValue)
-        { }
+        {
+            // Without a maximum, the requests that can be granted are the initial count.
+            _grantableCount = initialCount;
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="LantavoSemaphoreSlim"/> class, specifying the initial number of requests that can be granted concurrently and the maximum number of requests.
@@ -380,10 +384,10 @@ namespace De.Lantavo.Common
             // SemaphoreSlim throws ArgumentOutOfRangeException for a negative initial count, a
             // maximum below 1, or an initial count above the maximum.
             _semaphore = new SemaphoreSlim(initialCount, maxCount);
-            // EnteredCount and WaitingCount subtract from this value. With a maximum of 3 and
-            // CurrentCount 1, two are entered; with 5 occupying, 3 of them are waiting. The bool
-            // constructor passes Int32.MaxValue here when isMaxCount is false.
             this.MaximumCount = maxCount;
+            // EnteredCount and WaitingCount subtract from this value. With a maximum of 3 and
+            // CurrentCount 1, two are entered; with 5 occupying, 3 of them are waiting.
+            _grantableCount = maxCount;
 
             _occupyingCount = 0;
             _occupyingMaximal = 0;
