@@ -635,11 +635,10 @@ namespace De.Lantavo.CardReader
 		{
 			var retVal = new byte[256];
 			var length = retVal.Length;
-			// A nonzero length counts as success whatever the error code; the error is traced only
-			// when nothing came back.
-			var error = NativeMethods.SCardGetAttrib(card, (uint)ScardCtlCode.SCARD_ATTR_ATR_STRING, retVal, ref length);
+			// Only a successful read with a nonzero length counts; otherwise the error is traced.
+			var error = NativeMethods.SCardGetAttrib(card, (uint)SCARD_ATTR.ATR_STRING, retVal, ref length);
 
-			if (length > 0)
+			if (error == 0 && length > 0)
 			{
 				var result = new byte[length];
 				Array.Copy(retVal, result, length);
@@ -1031,7 +1030,7 @@ namespace De.Lantavo.CardReader
 
 			if (error == 0)
 			{
-				active = (readerState[0].EventState & (uint)NativeMethods.ScardState.Present) == (uint)NativeMethods.ScardState.Present;
+				active = (readerState[0].EventState & (uint)ScardState.Present) == (uint)ScardState.Present;
 			}
 			else if (error != _lastTracedSuccessOfCardPresenceTest)
 			{

@@ -1,0 +1,12 @@
+// Stand-in for System.Management.EventArrivedEventArgs.
+using System;
+
+namespace System.Management
+{
+	/// <summary>
+	/// Tells that an event of the watched query arrived.
+	/// </summary>
+	public class EventArrivedEventArgs : EventArgs
+	{
+	}
+}
