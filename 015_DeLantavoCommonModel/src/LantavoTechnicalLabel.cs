@@ -1,0 +1,12 @@
+namespace De.Lantavo.Common.Model
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// The technical label printed with an object.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class LantavoTechnicalLabel
+    {
+    }
+}
