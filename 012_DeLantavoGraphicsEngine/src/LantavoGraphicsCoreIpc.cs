@@ -339,6 +339,9 @@ namespace De.Lantavo.GraphicsEngine
 						LantavoTracer.TraceInfo("Finished GFF call to engine {0} of type {1} taking {2}", Id, gffCommand.CommandType, gffCommand.ExecutionTime);
 					}
 
+					// A failed init is reported after the lock is left: the handler disposes this
+					// core, and with it the lock.
+					bool initFailed = false;
 					_processhandlerlock.EnterWriteLock();
 					try
 					{
@@ -367,7 +370,7 @@ namespace De.Lantavo.GraphicsEngine
 							}
 							else
 							{
-								OnCoreFailed(new EventArgs());
+								initFailed = true;
 							}
 						}
 
@@ -377,6 +380,11 @@ namespace De.Lantavo.GraphicsEngine
 					finally
 					{
 						_processhandlerlock.ExitWriteLock();
+					}
+
+					if (initFailed)
+					{
+						OnCoreFailed(new EventArgs());
 					}
 				}
 				else if (command is LantavoIpcReplyError replyCommand)
@@ -574,6 +582,7 @@ namespace De.Lantavo.GraphicsEngine
 					case LantavoGffCommandType.MultipagePsSeparation:
 					case LantavoGffCommandType.VirtualScanning:
 					case LantavoGffCommandType.ScanningDither:
+					case LantavoGffCommandType.FileProcessing:
 						// These commands don't register any events
 						break;
 					default:

@@ -82,9 +82,9 @@ namespace De.Lantavo.GraphicsEngine
 			int result = 1;
 			if (other != null)
 			{
-				// Priority is compared first by the enum's underlying value; a lower value sorts
-				// earlier.
-				result = CommandParameter.CommandPriority.CompareTo(other.CommandParameter.CommandPriority);
+				// Priority is compared first by the enum's underlying value; a higher value (High)
+				// sorts earlier.
+				result = other.CommandParameter.CommandPriority.CompareTo(CommandParameter.CommandPriority);
 				// Rank is consulted only when priorities tie. Negating the comparison puts the
 				// higher JobRank first, e.g. ranks 3.0 and 1.0 give -1, so the 3.0 command
 				// precedes.

@@ -48,7 +48,32 @@ namespace De.Lantavo.GraphicsEngine
         /// <summary>
         /// The file processing type
         /// </summary>
-        FileProcessing
+        FileProcessing,
+        /// <summary>
+        /// The data processing type
+        /// </summary>
+        DataProcessing,
+        /// <summary>
+        /// The image processing type
+        /// </summary>
+        ImageProcessing,
+        /// <summary>
+        /// The PDF processing type
+        /// </summary>
+        PdfProcessing,
+        /// <summary>
+        /// The execute command type
+        /// </summary>
+        ExcecuteCommand,
+        // The names the graphics core uses for the types above.
+        GetFileDetails = FileSizeDetection,
+        SizeDetect = FileSizeDetection,
+        CreatePreview = PreviewGeneration,
+        CreatePreviewTiles = PreviewGenerationTile,
+        CreateHistogram = HistogramGeneration,
+        PrintObjectPagesetsNUpPagelinks = Print,
+        VirtualScanning = ScanProcessing,
+        ScanningDither = Dither
     }
 
     /// <summary>
@@ -71,6 +96,10 @@ namespace De.Lantavo.GraphicsEngine
         /// <summary>
         /// The high priority
         /// </summary>
-        High
+        High,
+        /// <summary>
+        /// The priority of an open execute command, of which only one runs at a time
+        /// </summary>
+        open
     }
 }

@@ -161,7 +161,7 @@ namespace De.Lantavo.GraphicsEngine
 		/// </summary>
 		/// <param name="commandParameter"></param>
 		/// <param name="result">The result.</param>
-		public LantavoExecutingCommandEventArgs(LantavoGffCommandParameter commandParameter, object result) : base(commandParameter)
+		public LantavoExecutingCommandEventArgs(LantavoGffCommandParameter commandParameter, object result = null) : base(commandParameter)
 		{
 			Result = result;
 		}

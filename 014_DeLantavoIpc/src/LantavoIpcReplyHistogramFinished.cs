@@ -134,6 +134,19 @@ namespace De.Lantavo.Ipc
             }
         }
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LantavoIpcReplyHistogramFinished"/> class
+        /// when it is read from the pipe; the histogram data members are set afterwards.
+        /// </summary>
+        /// <param name="success">if set to <c>true</c> [success].</param>
+        /// <param name="logFile">The log file.</param>
+        /// <param name="info">The info.</param>
+        [JsonConstructor]
+        private LantavoIpcReplyHistogramFinished(bool success, string logFile, Guid info)
+            : base(success, logFile, info)
+        {
+        }
+
         #endregion
 
         #region Overrides

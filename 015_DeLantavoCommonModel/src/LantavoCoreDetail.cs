@@ -8,5 +8,10 @@ namespace De.Lantavo.Common.Model
     [DataContract(IsReference = true)]
     public class LantavoCoreDetail
     {
+        /// <summary>
+        /// Gets or sets the local file name.
+        /// </summary>
+        [DataMember]
+        public string LocalFileName { get; set; }
     }
 }

@@ -7,6 +7,7 @@ namespace De.Lantavo.Common.Model
     {
         Unknown,
         PageImage,
-        PagePdf
+        PagePdf,
+        Postscript
     }
 }

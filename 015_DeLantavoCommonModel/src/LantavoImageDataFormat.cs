@@ -5,6 +5,8 @@ namespace De.Lantavo.Common.Model
     /// </summary>
     public enum LantavoImageDataFormat
     {
-        Undefined
+        Undefined,
+        Tiff,
+        Postscript
     }
 }

@@ -8,5 +8,10 @@ namespace De.Lantavo.Common.Model
     [DataContract(IsReference = true)]
     public class LantavoMediaPrintModeVersionPath
     {
+        /// <summary>
+        /// Gets or sets the print mode version.
+        /// </summary>
+        [DataMember]
+        public LantavoPrintModeVersion PrintModeVersion { get; set; }
     }
 }

@@ -8,5 +8,16 @@ namespace De.Lantavo.Common.Model
     [DataContract(IsReference = true)]
     public class LantavoPageDetail
     {
+        /// <summary>
+        /// Gets or sets the index of the page.
+        /// </summary>
+        [DataMember]
+        public int PageIndex { get; set; }
+
+        /// <summary>
+        /// Gets or sets the size of the page.
+        /// </summary>
+        [DataMember]
+        public LantavoMillimeterSize Size { get; set; }
     }
 }

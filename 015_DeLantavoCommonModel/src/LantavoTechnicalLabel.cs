@@ -8,5 +8,10 @@ namespace De.Lantavo.Common.Model
     [DataContract(IsReference = true)]
     public class LantavoTechnicalLabel
     {
+        /// <summary>
+        /// Gets or sets the fields shown.
+        /// </summary>
+        [DataMember]
+        public LantavoTechnicalLabelFields LabelFields { get; set; }
     }
 }

@@ -1,0 +1,14 @@
+// Namespaces that files of this part import but take no type from; declared here so that their
+// using directives resolve.
+
+namespace De.Lantavo.Common.Globalization
+{
+}
+
+namespace De.Lantavo.EngineJobDefinition.EngineJob
+{
+}
+
+namespace De.Lantavo.JobDefinitionModel
+{
+}

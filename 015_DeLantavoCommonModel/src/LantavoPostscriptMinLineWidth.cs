@@ -1,0 +1,25 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// Minimum line width of PostScript rendering.
+    /// </summary>
+    public enum LantavoPostscriptMinLineWidth
+    {
+        /// <summary>
+        /// The engine default
+        /// </summary>
+        Default,
+        /// <summary>
+        /// 25 micrometers
+        /// </summary>
+        _25um,
+        /// <summary>
+        /// 50 micrometers
+        /// </summary>
+        _50um,
+        /// <summary>
+        /// 75 micrometers
+        /// </summary>
+        _75um
+    }
+}
