@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace De.Lantavo.RenteLor
+{
+  /// <summary>
+  /// RELEASE UNIT (0x17) command block (6 bytes).
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential)]
+  internal class ReleaseUnitCommand
+  {
+    internal ReleaseUnitCommand(byte operationCode)
+    {
+      OperationCode = operationCode;
+    }
+
+    internal Byte OperationCode;
+    internal Byte Reserved1;
+    internal Byte Reserved2;
+    internal Byte Reserved3;
+    internal Byte Reserved4;
+    internal Byte Control;
+  }
+}
