@@ -138,7 +138,7 @@ namespace De.Lantavo.DorrelorStatus
 
 		private static void OpenBrowser(string url)
 		{
-			Process.Start(url);
+			Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
 		}
 
 		#endregion OpentBrowser
