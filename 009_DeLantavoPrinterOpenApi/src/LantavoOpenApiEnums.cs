@@ -406,11 +406,12 @@ namespace De.Lantavo.Printer.OpenApi
     }
 
     /// <summary>
-    /// Only 0 and 1 are defined. Any other raw value casts without error but is neither ready nor
-    /// not ready.
+    /// -1 (the default, the printer does not report it), 0 and 1 are defined. Any other raw value
+    /// casts without error but is neither ready nor not ready.
     /// </summary>
     internal enum CODE_INTEGRATED_READY_STATUS : int
     {
+        kNotSupport = -1,
         kNotReady   = 0,
         kReady      = 1,
     }
@@ -827,5 +828,19 @@ namespace De.Lantavo.Printer.OpenApi
         kResolution_Invalid         = 0,
         kResolution_0600x0600       = 1,
         kResolution_0600x1200       = 2,
+    }
+
+    /// <summary>
+    /// Engine status of DorrelorPrinterEngineStatus; its values are the native block's.
+    /// </summary>
+    internal enum DORRELOR_PRINTER_ENGINE_STATUS : int
+    {
+    }
+
+    /// <summary>
+    /// Next print timing of DorrelorPrinterRunningStatus; its values are the native block's.
+    /// </summary>
+    internal enum CODE_NEXT_PRINT_TIMING : int
+    {
     }
 }

@@ -112,9 +112,9 @@ namespace De.Lantavo.Printer.OpenApi
 
         private static readonly Dictionary<CODE_PAPEREXIT_DESTINATION, LantavoExitTrayLocation> _exitLocationLookup = new Dictionary<CODE_PAPEREXIT_DESTINATION, LantavoExitTrayLocation>
             {
-                { CODE_PAPEREXIT_DESTINATION.kPaperExit_Top, LantavoExitTrayLocation.Top },
-                { CODE_PAPEREXIT_DESTINATION.kPaperExit_Rear, LantavoExitTrayLocation.Rear },
-                { CODE_PAPEREXIT_DESTINATION.kPaperExit_Main, LantavoExitTrayLocation.Front },
+                { CODE_PAPEREXIT_DESTINATION.kPaperExitDest_Top, LantavoExitTrayLocation.Top },
+                { CODE_PAPEREXIT_DESTINATION.kPaperExitDest_Back, LantavoExitTrayLocation.Rear },
+                { CODE_PAPEREXIT_DESTINATION.kPaperExitDest_Front, LantavoExitTrayLocation.Front },
             };
 
         private static void PrinterCapabilitiesToPrinterStateInfoPrinterSpecific(DorrelorPrinterCapability printerCapabilities, LantavoPrinterStateInfo stateInfo)
@@ -208,7 +208,7 @@ namespace De.Lantavo.Printer.OpenApi
             }
             LantavoExitTrayLocation exitLocation;
             // Slot 0 of paperexit_destination is the default exit, and the matching tray is marked
-            // installed. kPaperExit_None is accepted silently; any other unmapped value is only
+            // installed. kPaperExitDest_Unknown is accepted silently; any other unmapped value is only
             // traced.
             if (_exitLocationLookup.TryGetValue(printerCapabilities.paperexit_destination[0], out exitLocation))
             {
@@ -222,7 +222,7 @@ namespace De.Lantavo.Printer.OpenApi
                     LantavoTracer.TraceWarning("No exit for location {0} for default exit found in printer state info", exitLocation);
                 }
             }
-            else if (printerCapabilities.paperexit_destination[0] != CODE_PAPEREXIT_DESTINATION.kPaperExit_None)
+            else if (printerCapabilities.paperexit_destination[0] != CODE_PAPEREXIT_DESTINATION.kPaperExitDest_Unknown)
             {
                 LantavoTracer.TraceError("Unexpected paperexit_destination[0] value {0}", printerCapabilities.paperexit_destination[0]);
             }
@@ -233,7 +233,7 @@ namespace De.Lantavo.Printer.OpenApi
             exitLocation = LantavoExitTrayLocation.Unknown;
             if (!_exitLocationLookup.TryGetValue(printerCapabilities.paperexit_destination[1], out exitLocation))
             {
-                if (printerCapabilities.paperexit_destination[1] == CODE_PAPEREXIT_DESTINATION.kPaperExit_None)
+                if (printerCapabilities.paperexit_destination[1] == CODE_PAPEREXIT_DESTINATION.kPaperExitDest_Unknown)
                 {
                     exitLocation = LantavoExitTrayLocation.Top;
                 }
@@ -730,7 +730,7 @@ namespace De.Lantavo.Printer.OpenApi
             }
             // Any door code other than closed, including a deck door, sets the printer-level
             // CoverOpen. Per-feeder door flags are set in PrinterStatusToFeeder.
-            if (printerStatus.opcall_dooropen_code != CODE_DOOROPEN.kDoorClose)
+            if (printerStatus.opcall_dooropen_code != CODE_DOOROPEN.None)
             {
                 stateInfo.State.Errors |= LantavoPrinterErrors.CoverOpen;
             }
@@ -818,7 +818,7 @@ namespace De.Lantavo.Printer.OpenApi
             {
                 if (stateInfo.State.Errors ==
                     LantavoPrinterErrors.None && printerStatus.ready_status ==
-                    CODE_READY_STATUS.kNotSupport)
+                    CODE_INTEGRATED_READY_STATUS.kNotSupport)
                 {
                     stateInfo.State.Warnings |= LantavoPrinterWarnings.NotSupport;
                 }
@@ -903,7 +903,7 @@ namespace De.Lantavo.Printer.OpenApi
             // and option fields above have already been written.
             switch (folderInfo.folder_manufacturer)
             {
-                case CODE_FOLDER_MFR.kNone:
+                case CODE_FOLDER_MFR.kNoFolder:
                     productInfo.ProductManufacturer = string.Empty;
                     break;
                 case CODE_FOLDER_MFR.kEste:
@@ -1444,7 +1444,7 @@ namespace De.Lantavo.Printer.OpenApi
             LantavoExitTray exitTrayTop,
             LantavoExitTray exitTrayRear)
         {
-            if (codeJam != CODE_JAM.kNoPaperJam)
+            if (codeJam != CODE_JAM.None)
             {
                 stateInfo.State.Errors |= LantavoPrinterErrors.Jam;
                 if (codeJam.HasFlag(CODE_JAM.kJamStacker) && stacker != null)

@@ -7,6 +7,7 @@ namespace De.Lantavo.Printer.OpenApi
     /// </summary>
     internal enum OpenApiFolderErrorCode
     {
+        NoError = 0,
         ErrorEepromTransfer = 0x00010101,
         ErrorCommunicationFanFoldToCrossFold = 0x00010102,
         BadCommunicationFanFoldToCrossFold = 0x00010103,

@@ -1153,6 +1153,8 @@ namespace De.Lantavo.Printer
                 {
                     backgroundWorker?.Dispose();
                 }
+                // Time-based wire cleaning runs while printers are connected (Close stops it).
+                _wireCleaningTimer.Start();
             }
 
             return bidiHandle;

@@ -4,10 +4,10 @@ using System.Runtime.Serialization;
 
 namespace De.Lantavo.Printer.OpenApi
 {
-    // Printer status
+    // Printer engine status (a block of its own; the printer status is DorrelorPrinterStatus)
     [StructLayout(LayoutKind.Sequential, Pack = 2, CharSet = CharSet.Unicode)]
     [DataContract]
-    internal struct DorrelorPrinterStatus
+    internal struct DorrelorPrinterEngineStatus
     {
         /// <summary>
         /// Pack = 2 adds no padding here because every field already falls on a 2-byte boundary.
