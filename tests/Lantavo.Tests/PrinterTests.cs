@@ -211,6 +211,10 @@ public class PrinterTests
 
         Assert.Equal(LantavoPrinterJobStatusType.Aborted, connection.Module.GetPrintTaskStateInfo(connection.Handle, task).Status);
         connection.WaitFor(() => status.CodePageId != task.Id);
+        // a page the printer does not know counts as still printing; an id that is no Guid is refused
+        var unknown = new LantavoGraphicsCorePrintTaskId { Id = Guid.NewGuid().ToString("N") };
+        Assert.Equal(LantavoPrinterJobStatusType.ProcessedAndPrinting, connection.Module.GetPrintTaskStateInfo(connection.Handle, unknown).Status);
+        Assert.Throws<ArgumentException>(() => connection.Module.GetPrintTaskStateInfo(connection.Handle, new LantavoGraphicsCorePrintTaskId { Id = "page 7" }));
     }
 
     private static LantavoPrinterInfo LoadPrinterInfo()
