@@ -142,6 +142,8 @@ namespace De.Lantavo.Common.Components
                     maxHeight = Math.Max(maxHeight, sizeForNesting.Height);
 
                     currentRow.PrintObjects.Add(printTask.PrintObjects.First());
+                    printTask.PrintObjects.Remove(pObject);
+                    pObject.PrintTask = currentRow;
                     pObject.PrintPosition.Left = x;
                     pObject.PrintPosition.Top = y;
                     LantavoTracer.TraceDebug("Nesting: Placed object at {0}/{1}", x, y);
