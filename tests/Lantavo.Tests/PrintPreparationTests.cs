@@ -7,7 +7,7 @@ namespace Lantavo.Tests
 {
     public class PrintPreparationTests
     {
-        private static LantavoPrintTask Task(int count, double width, double height)
+        private static LantavoPrintTask PrintTask(int count, double width, double height)
         {
             var task = new LantavoPrintTask { PrintSet = new LantavoPrintSet() };
             for (var i = 0; i < count; i++)
@@ -19,10 +19,10 @@ namespace Lantavo.Tests
 
         // N1: objects of two tasks share a row on a 300 mm roll until the width is used up.
         [Fact]
-        public void NesterPlacesObjectsIntoRowsOnTheRollWidth()
+        public async Task NesterPlacesObjectsIntoRowsOnTheRollWidth()
         {
-            var small = Task(2, 100, 50);
-            var large = Task(1, 120, 80);
+            var small = PrintTask(2, 100, 50);
+            var large = PrintTask(1, 120, 80);
             var nester = new LantavoNester
             {
                 GlobalNestingSetting = new LantavoPrintSetting { NestingMode = LantavoNestMode.MaximaRow, NestingDistance = 10 },
@@ -30,7 +30,7 @@ namespace Lantavo.Tests
             };
 
             // Before placing moved the objects out of their task, DoNest never returned.
-            Assert.True(Task.Run(nester.DoNest).Wait(TimeSpan.FromSeconds(60)));
+            await Task.Run(nester.DoNest).WaitAsync(TimeSpan.FromSeconds(60));
 
             var rows = nester.NestedPrintTasks;
             Assert.Equal(new[] { 2, 1 }, rows.Select(r => r.PrintObjects.Count));
@@ -44,7 +44,7 @@ namespace Lantavo.Tests
         [Fact]
         public void NesterStacksANewLineWhenSavingPaperCuts()
         {
-            var rows = LantavoNester.PlacePrintObjects(new[] { Task(2, 100, 50), Task(1, 120, 80) },
+            var rows = LantavoNester.PlacePrintObjects(new[] { PrintTask(2, 100, 50), PrintTask(1, 120, 80) },
                 new LantavoPrintSetting { NestingMode = LantavoNestMode.MaximaRow, NestingDistance = 10, SavePaperCut = true }, 0);
 
             var row = Assert.Single(rows);
