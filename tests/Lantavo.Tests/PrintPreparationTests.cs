@@ -1,4 +1,7 @@
 using System.Globalization;
+using System.Runtime.Serialization;
+using System.Text;
+using De.Lantavo.Common;
 using De.Lantavo.Common.Components;
 using De.Lantavo.Common.Model;
 using Xunit;
@@ -50,6 +53,101 @@ namespace Lantavo.Tests
             var row = Assert.Single(rows);
             var last = row.PrintObjects[2];
             Assert.Equal((0d, 60d), (last.PrintPosition.Left, last.PrintPosition.Top));
+        }
+
+        // N3: a user accounting setting merges in with change detection; merging it again changes nothing.
+        [Fact]
+        public void UserAccountingSettingIsMergedWithChangeDetection()
+        {
+            var data = new LantavoUserAccountingManagerData();
+            var domainChanges = 0;
+            data.DomainSetting.ObjectChanged += (s, e) => domainChanges++;
+            var setting = new LantavoUserAccountingSetting { EnforceSecuredPrint = true, DomainServerName = "ldap.local", DomainPasswordEncrypted = "pw", DomainGroupToRoleDictionaryIsValid = true };
+            setting.DomainGroupToRoleDictionary["admins"] = "Administrator";
+            setting.FieldRestriction[3] = LantavoAccountingFieldRestriction.Required;
+
+            Assert.Equal((true, true), data.MergeSetting2(setting));
+            Assert.Equal((false, false), data.MergeSetting2(setting));
+            Assert.Equal(1, domainChanges);
+
+            var copy = new LantavoUserAccountingManagerData();
+            copy.Merge(data);
+            var made = copy.MakeSetting(false);
+            Assert.Equal(("ldap.local", "pw", "Administrator", LantavoAccountingFieldRestriction.Required),
+                (made.DomainServerName, copy.DomainSetting.PasswordEncrypted, made.DomainGroupToRoleDictionary["admins"], made.FieldRestriction[3]));
+            Assert.Null(made.DomainPasswordEncrypted);
+            Assert.True(made.EnforceSecuredPrint);
+        }
+
+        // N3: black tiers 20/60/80 become 0-20, 20-60, 60-100 and the missing colour and cyan bands are added.
+        [Fact]
+        public void AccountingTiersAreConsolidated()
+        {
+            var tiers = new[] { 80d, 20d, 60d }.Select(max => new LantavoAccountingTierEntry { MonochromeColorant = LantavoColorantColor.BlackColorant, MaximumCoverage = max, MinimumCoverage = 5 }).ToList();
+            Assert.True(LantavoAccountingTierEntry.NeedsConsolidation(tiers));
+
+            LantavoAccountingTierEntry.ConsolidateTiers(tiers);
+
+            Assert.False(LantavoAccountingTierEntry.NeedsConsolidation(tiers));
+            Assert.Equal(new[] { (0d, 20d), (20d, 60d), (60d, 100d) }, tiers.Take(3).OrderBy(t => t.MinimumCoverage).Select(t => (t.MinimumCoverage, t.MaximumCoverage)));
+            Assert.Contains(tiers, t => t.IsColor && t.MaximumCoverage == 400);
+            Assert.Contains(tiers, t => t.MonochromeColorant == LantavoColorantColor.CyanColorant && t.MaximumCoverage == 100);
+        }
+
+        // N4: the SMTP password is stored encoded, read back and merged; only changed values notify.
+        [Fact]
+        public void SettingsAreStoredAndMergedWithChangeNotification()
+        {
+            var smtp = new LantavoSmtpSetting { ServerName = "mail.local", SenderName = "scan@mail.local", UserName = "scan", Password = "s3cret" };
+            var serializer = new DataContractSerializer(typeof(LantavoSmtpSetting));
+            using var stream = new MemoryStream();
+            serializer.WriteObject(stream, smtp);
+            Assert.DoesNotContain("s3cret", Encoding.UTF8.GetString(stream.ToArray()));
+            stream.Position = 0;
+            var loaded = (LantavoSmtpSetting)serializer.ReadObject(stream);
+
+            var target = new LantavoSmtpSetting();
+            var changed = new List<string>();
+            target.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            target.Merge(loaded);
+
+            Assert.Equal("s3cret", target.Password);
+            Assert.True(target.Valid());
+            Assert.Contains(LantavoSmtpSetting.ServerNamePropertyName, changed);
+            Assert.DoesNotContain(LantavoSmtpSetting.PortNumberPropertyName, changed);
+
+            var dynamicSetting = new LantavoServerSettingDynamic();
+            changed.Clear();
+            dynamicSetting.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            dynamicSetting.Merge(new LantavoServerSettingDynamic { IsJobManagerPaused = true });
+            Assert.Equal(new[] { LantavoServerSettingDynamic.IsJobManagerPausedPropertyName }, changed);
+        }
+
+        // N5: switching entries off rolls up into the groups and the whole, and only enabled entries are kept.
+        [Fact]
+        public void ListContainersRollUpAndKeepEnabledEntries()
+        {
+            LantavoListEntriesContainer Group(string name, int count)
+            {
+                var group = new LantavoListEntriesContainer(name, null, null);
+                group.Add(Enumerable.Range(1, count).Select(i => (ILantavoListEntry)new LantavoAccountingTierEntry { Id = i, DisplayName = name + i }));
+                return group;
+            }
+            var all = new LantavoListOfListEntriesContainer();
+            all.Add(Group("tiers", 2));
+            all.Add(Group("other", 1));
+            var enabled = new LantavoEnabledListOfEnabledListEntriesContainer(all);
+            Assert.Equal((true, 3), (enabled.IsEnabled, enabled.Count));
+
+            enabled.Entries[0].Entries[0].IsEnabled = false;
+            enabled.Entries[1].Entries[0].IsEnabled = false;
+            Assert.Equal((null, null, false), (enabled.IsEnabled, enabled.Entries[0].IsEnabled, enabled.Entries[1].IsEnabled));
+
+            var kept = new LantavoListOfListEntriesContainer(enabled);
+            Assert.Equal("tiers2", Assert.Single(Assert.Single(kept.Entries).Entries).DisplayName);
+
+            enabled.UpdateFrom(new LantavoListOfListEntriesContainer());
+            Assert.False(enabled.IsEnabled);
         }
     }
 }

@@ -87,6 +87,7 @@ namespace De.Lantavo.Common
 				entry.PropertyChanged -= EnabledListEntries_PropertyChanged;
 			}
 			Entries.Clear ();
+			UpdateIsEnabled ();
 		}
 
 		public void UpdateFrom (LantavoListOfListEntriesContainer listOfListEntriesContainer)

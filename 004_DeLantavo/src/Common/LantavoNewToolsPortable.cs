@@ -246,6 +246,17 @@ namespace De.Lantavo.Common
             return Math.Abs(value - other) <= tolerance;
         }
 
+        /// <summary>
+        /// Tells whether the job types share any flag with the given ones.
+        /// </summary>
+        /// <param name="value">The job types.</param>
+        /// <param name="flags">The job types to look for.</param>
+        /// <returns>true when any of <paramref name="flags"/> is set in <paramref name="value"/>.</returns>
+        public static bool HasAny(this De.Lantavo.Common.Model.LantavoJobTypes value, De.Lantavo.Common.Model.LantavoJobTypes flags)
+        {
+            return (value & flags) != 0;
+        }
+
         #endregion // Objects and numbers
     }
 }
