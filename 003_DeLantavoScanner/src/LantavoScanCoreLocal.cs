@@ -809,12 +809,12 @@ namespace De.Lantavo.Scanner
         /// <exception cref="ArgumentException"> The dorrelor scan original type is not supported. </exception>
         private static LantavoDorrelorReadKind ConvertDorrelorScanOriginalType(DorrelorScanOriginalType dorrelorScanOriginalType)
         {
-            // Only pinned, unpinned and opened originals are accepted.
+            // Only line, line-photo and photo originals are accepted.
             return dorrelorScanOriginalType switch
             {
-                DorrelorScanOriginalType.Pinned => LantavoDorrelorReadKind.Pinned,
-                DorrelorScanOriginalType.Unpinned => LantavoDorrelorReadKind.Unpinned,
-                DorrelorScanOriginalType.Opened => LantavoDorrelorReadKind.Opened,
+                DorrelorScanOriginalType.Line => LantavoDorrelorReadKind.LineMode,
+                DorrelorScanOriginalType.LinePhoto => LantavoDorrelorReadKind.LinePhotoMode,
+                DorrelorScanOriginalType.Photo => LantavoDorrelorReadKind.PhotoMode,
                 _ => throw new ArgumentException($"{dorrelorScanOriginalType} is not supported", nameof(dorrelorScanOriginalType)),
             };
         }

@@ -13,7 +13,7 @@ namespace De.Lantavo.RenteLor
 
 		public (int, bool) ObjectPositionIfDocumentExistResult { get; set; }
 
-		public (int, (bool, bool, bool, bool, byte /* lampError */, bool, bool, (bool, uint, uint, uint /* verticalResolution */))) ReadDocumentSizeDataResult { get; set; }
+		public (int, (bool, bool, bool, bool, byte /* lampError */, bool, bool, bool, uint, uint, uint /* verticalResolution */)) ReadDocumentSizeDataResult { get; set; }
 
 		public (int, (bool, bool, byte /* size */)) ReadDocumentWidthDetectionResult { get; set; }
 
@@ -52,7 +52,7 @@ namespace De.Lantavo.RenteLor
 			InitializeResult = (0, false);
 			CancelScanModeResult = 0;
 			ObjectPositionIfDocumentExistResult = (0, false);
-			ReadDocumentSizeDataResult = (0, (true, false, false, false, 0, false, false, (false, 0, 0, 0)));
+			ReadDocumentSizeDataResult = (0, (true, false, false, false, 0, false, false, false, 0, 0, 0));
 			ReadDocumentWidthDetectionResult = (0, (true, false, 0));
 			ReadPixelSizeDataResult = (0, (true, 0, 0, 0, 0));
 			// The firmware field is replaced with the configured firmware version on Initialize;

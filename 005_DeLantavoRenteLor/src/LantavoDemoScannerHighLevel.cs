@@ -217,7 +217,7 @@ namespace De.Lantavo.RenteLor
 			}
 		}
 
-		public (int, (bool, bool, bool, bool, byte /* lampError */, bool, bool, (bool, uint, uint, uint /* verticalResolution */))) ReadDocumentSizeData()
+		public (int, (bool, bool, bool, bool, byte /* lampError */, bool, bool, bool, uint, uint, uint /* verticalResolution */)) ReadDocumentSizeData()
 		{
 			lock (_synchronizingObject)
 			{
@@ -305,13 +305,13 @@ namespace De.Lantavo.RenteLor
 										}
 									}
 									// Packs the pixels left over at the end of a line into the
-									// high bits of a final byte, using a fixed level of 128.
+									// high bits of a final byte, at the same threshold.
 									if (byteValuesCount > 0)
 									{
 										var newByteValues = (byte) 0;
 										for (var k = 0; k < byteValuesCount; ++k)
 										{
-											newByteValues += (byte) ((byteValues[k] <= 128 ? 1 : 0) << (7 - k));
+											newByteValues += (byte) ((byteValues[k] <= grayValueThreshold ? 1 : 0) << (7 - k));
 										}
 										imageData[bytesTransferred++] = newByteValues;
 										byteValuesCount = 0;
@@ -358,7 +358,7 @@ namespace De.Lantavo.RenteLor
 
 					// die fehlenden Zeilen als 0 auffüllen
 
-					var numberOfBytesToFill = bufferWidth - bytesTransferred;
+					var numberOfBytesToFill = Math.Min(bufferWidth, imageData.Length) - bytesTransferred;
 					for (var i = 0; i < numberOfBytesToFill; ++i)
 					{
 						imageData[bytesTransferred++] = 0;
@@ -371,12 +371,12 @@ namespace De.Lantavo.RenteLor
 						// page is ejected at the end of the data.
 						if (_commandSetup.SetWindowSetup.Item8.Item8.Item4)
 						{
-							var lastReadDocumentLengthNumerator = _commandResult.ReadDocumentSizeDataResult.Item2.Item8.Item3;
-							var lastReadDocumentLengthDenominator = _commandResult.ReadDocumentSizeDataResult.Item2.Item8.Item4;
+							var lastReadDocumentLengthNumerator = _commandResult.ReadDocumentSizeDataResult.Item2.Item10;
+							var lastReadDocumentLengthDenominator = _commandResult.ReadDocumentSizeDataResult.Item2.Item11;
 							_commandResult.ReadDocumentSizeDataResult = (
 								0, (
 									true, true, false, false, 0, false, false,
-									(false, 0, lastReadDocumentLengthNumerator, lastReadDocumentLengthDenominator)));
+									false, 0, lastReadDocumentLengthNumerator, lastReadDocumentLengthDenominator));
 							ScannerState = LantavoDemoScannerState.DocumentLoaded;
 						}
 						else
@@ -426,11 +426,11 @@ namespace De.Lantavo.RenteLor
 				{
 					_imageContext.ResetCurrentWindowRow();
 
-					var lastReadDocumentLengthNumerator = _commandResult.ReadDocumentSizeDataResult.Item2.Item8.Item3;
-					var lastReadDocumentLengthDenominator = _commandResult.ReadDocumentSizeDataResult.Item2.Item8.Item4;
+					var lastReadDocumentLengthNumerator = _commandResult.ReadDocumentSizeDataResult.Item2.Item10;
+					var lastReadDocumentLengthDenominator = _commandResult.ReadDocumentSizeDataResult.Item2.Item11;
 					_commandResult.ReadDocumentSizeDataResult = (
 						0,
-						(true, true, true, true, 0, false, false, (false, 0, lastReadDocumentLengthNumerator, lastReadDocumentLengthDenominator)));
+						(true, true, true, true, 0, false, false, false, 0, lastReadDocumentLengthNumerator, lastReadDocumentLengthDenominator));
 
 					// Setup fields 1 to 6 are resolution X and Y, upper-left X and Y, width and
 					// length, in the order passed to SetWindow.
@@ -552,7 +552,7 @@ namespace De.Lantavo.RenteLor
 
 			_commandResult.ReadDocumentSizeDataResult = (
 				0,
-				(true, true, false, false, 0, false, false, (false, 0, clippedImageXOffset, clippedImageWidth)));
+				(true, true, false, false, 0, false, false, false, 0, clippedImageXOffset, clippedImageWidth));
 			_commandResult.ReadPixelSizeDataResult = (0, (true, 0, 0, 0, 0));
 			_commandResult.ReadDocumentWidthDetectionResult = (0, (true, true, 0));
 			ScannerState = LantavoDemoScannerState.DocumentLoaded;
@@ -564,7 +564,7 @@ namespace De.Lantavo.RenteLor
 
 			_commandResult.ReadDocumentSizeDataResult = (
 				0,
-				(true, false, false, false, 0, false, false, (false, 0, 0, 0)));
+				(true, false, false, false, 0, false, false, false, 0, 0, 0));
 			_commandResult.ReadPixelSizeDataResult = (0, (true, 0, 0, 0, 0));
 			_commandResult.ReadDocumentWidthDetectionResult = (0, (true, false, 0));
 			ScannerState = LantavoDemoScannerState.NoDocumentLoaded;

@@ -39,11 +39,11 @@ namespace De.Lantavo.Scanner
                 // after a mode switch yields different chains.
                 switch (ColorMode)
                 {
-                    case ColorMode.Color24RGB:
+                    case ColorMode.Color:
                         return FilterChainColor;
 
-                    case ColorMode.BlackAndWhite1:
-                    case ColorMode.Grayscale8:
+                    case ColorMode.BlackWhite:
+                    case ColorMode.Gray:
                         return FilterChainMono;
 
                     // Any mode other than the three handled ones makes the property unusable for
@@ -60,12 +60,12 @@ namespace De.Lantavo.Scanner
                 switch (ColorMode)
                 {
 
-                    case ColorMode.BlackAndWhite1:
-                    case ColorMode.Grayscale8:
+                    case ColorMode.BlackWhite:
+                    case ColorMode.Gray:
                         FilterChainMono = value.DeepClone();
                         break;
 
-                    case ColorMode.Color24RGB:
+                    case ColorMode.Color:
                         FilterChainColor = value.DeepClone();
                         break;
                     default:
@@ -98,16 +98,16 @@ namespace De.Lantavo.Scanner
 
         public string TopLabel { get; set; } = string.Empty;
 
-        public Rotation Rotation { get; set; } = Rotation.Rotate0;
+        public Rotation Rotation { get; set; } = Rotation.RotateNo;
 
         /// <summary>
-        /// Gets or sets the filters used with ColorMode.Color24RGB modes
+        /// Gets or sets the filters used with ColorMode.Color modes
         /// </summary>
         public FilterChain FilterChainColor { get; private set; } 
             = new FilterChain();
 
         /// <summary>
-        /// Gets or sets the filters used with ColorMode.BlackAndWhite1 and ColorMode.Grayscale8 modes
+        /// Gets or sets the filters used with ColorMode.BlackWhite and ColorMode.Gray modes
         /// </summary>
         public FilterChain FilterChainMono { get; private set; } 
             = new FilterChain();
@@ -177,9 +177,9 @@ namespace De.Lantavo.Scanner
 
             // Both filter chains share the Filter flag; for example a changed mono chain and an
             // unchanged mode give only Filter.
-            return (colorModeChanged ? ScanQualitySettingChanges.ColorMode : 0)
-                   | ((filterChainColorChanged || filterChainMonoChanged) ? ScanQualitySettingChanges.Filter : 0)
-                   | (scannerSpecificChanged ? ScanQualitySettingChanges.ScannerSpecific : 0);
+            return (colorModeChanged ? ScanQualitySettingChanges.ColorModeChanged : 0)
+                   | ((filterChainColorChanged || filterChainMonoChanged) ? ScanQualitySettingChanges.FilterChainChanged : 0)
+                   | (scannerSpecificChanged ? ScanQualitySettingChanges.ScannerSpecificChanged : 0);
         }
 
         /// <summary>

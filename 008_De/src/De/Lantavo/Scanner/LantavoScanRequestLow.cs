@@ -35,7 +35,7 @@ namespace De.Lantavo.Scanner
         /// <summary>
         /// Gets or Sets the value representing the ColorMode.
         /// </summary>
-        public ColorMode ColorMode { get; set; } = ColorMode.Color24RGB;
+        public ColorMode ColorMode { get; set; } = ColorMode.Color;
 
         /// <summary>
         /// Gets or Sets the value representing the output resolution.
@@ -111,19 +111,19 @@ namespace De.Lantavo.Scanner
 
                 // Colour stays unless colour is off and black-and-white or grey is on; then the
                 // job's mono mode is taken.
-                case ColorMode.Color24RGB:
+                case ColorMode.Color:
                     // If both kinds are off while in colour, no exception is thrown and colour is
                     // kept.
                     if (!scanQualityJobSettings.ColorActive && scanQualityJobSettings.BlackAndWhiteOrGrayActive)
                     {
                         switch (scanQualityJobSettings.BlackAndWhiteOrGrayMode)
                         {
-                            case ColorMode.BlackAndWhite1:
-                            case ColorMode.Grayscale8:
+                            case ColorMode.BlackWhite:
+                            case ColorMode.Gray:
                                 colorMode = scanQualityJobSettings.BlackAndWhiteOrGrayMode;
                                 break;
                             default:
-                                // Only BlackAndWhite1 and Grayscale8 are accepted as the job's
+                                // Only BlackWhite and Gray are accepted as the job's
                                 // mono mode.
                                 throw new InvalidOperationException(
                                     $"{nameof(scanQualityJobSettings.BlackAndWhiteOrGrayMode)} is invalid ({scanQualityJobSettings.BlackAndWhiteOrGrayMode})");
@@ -133,29 +133,29 @@ namespace De.Lantavo.Scanner
                     break;
                 // In a mono mode with mono off, colour is the only fallback; with colour also off
                 // there is no valid mode, so it throws.
-                case ColorMode.BlackAndWhite1:
+                case ColorMode.BlackWhite:
                     if (!scanQualityJobSettings.BlackAndWhiteOrGrayActive)
                     {
                         if (scanQualityJobSettings.ColorActive)
                         {
-                            colorMode = ColorMode.Color24RGB;
+                            colorMode = ColorMode.Color;
                         }
                         else
                         {
                             throw new InvalidOperationException(
-                                $"Could not switch {nameof(ColorMode)} to {ColorMode.Color24RGB}");
+                                $"Could not switch {nameof(ColorMode)} to {ColorMode.Color}");
                         }
                     }
                     else
                     {
-                        // With mono on, the job's mono mode wins, for example BlackAndWhite1 with
-                        // a job mode of Grayscale8 becomes Grayscale8.
+                        // With mono on, the job's mono mode wins, for example BlackWhite with
+                        // a job mode of Gray becomes Gray.
                         switch (scanQualityJobSettings.BlackAndWhiteOrGrayMode)
                         {
-                            case ColorMode.BlackAndWhite1:
+                            case ColorMode.BlackWhite:
                                 break;
-                            case ColorMode.Grayscale8:
-                                colorMode = ColorMode.Grayscale8;
+                            case ColorMode.Gray:
+                                colorMode = ColorMode.Gray;
                                 break;
                             default:
                                 throw new InvalidOperationException(
@@ -164,27 +164,27 @@ namespace De.Lantavo.Scanner
                         }
                     }
                     break;
-                case ColorMode.Grayscale8:
+                case ColorMode.Gray:
                     if (!scanQualityJobSettings.BlackAndWhiteOrGrayActive)
                     {
                         if (scanQualityJobSettings.ColorActive)
                         {
-                            colorMode = ColorMode.Color24RGB;
+                            colorMode = ColorMode.Color;
                         }
                         else
                         {
                             throw new InvalidOperationException(
-                                $"Could not switch {nameof(ColorMode)} to {ColorMode.Color24RGB}");
+                                $"Could not switch {nameof(ColorMode)} to {ColorMode.Color}");
                         }
                     }
                     else
                     {
                         switch (scanQualityJobSettings.BlackAndWhiteOrGrayMode)
                         {
-                            case ColorMode.BlackAndWhite1:
-                                colorMode = ColorMode.BlackAndWhite1;
+                            case ColorMode.BlackWhite:
+                                colorMode = ColorMode.BlackWhite;
                                 break;
-                            case ColorMode.Grayscale8:
+                            case ColorMode.Gray:
                                 //Nothing to do for this => gray scale active and desired...
                                 break;
                             default:

@@ -75,11 +75,11 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 return false;
             }
 
-            // Background removal only counts for Text and Image, and despeckle only for Text; for
+            // Background removal only counts for Line and Photo, and despeckle only for Line; for
             // other original types both are ignored.
             switch (value.DorrelorScanOriginalType)
             {
-                case DorrelorScanOriginalType.Text:
+                case DorrelorScanOriginalType.Line:
                     if (value.RemoveBackground != other.RemoveBackground)
                     {
                         return false;
@@ -91,7 +91,7 @@ namespace DORRELOR.Tools.WebApi.Extensions
                     }
 
                     break;
-                case DorrelorScanOriginalType.Image:
+                case DorrelorScanOriginalType.Photo:
                     if (value.RemoveBackground != other.RemoveBackground)
                     {
                         return false;

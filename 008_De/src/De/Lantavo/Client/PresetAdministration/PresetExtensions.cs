@@ -945,7 +945,7 @@ namespace De.Lantavo.Client.PresetAdministration
                     if (value.SmoothValue != other.SmoothValue)
                         return false;
                     break;
-                case SharpSmoothMode.Adaptive:
+                case SharpSmoothMode.AdaptiveSharpSmooth:
                     if (value.AdaptiveSharpLevel != other.AdaptiveSharpLevel)
                         return false;
                     if (value.AdaptiveSharpLimit != other.AdaptiveSharpLimit)
@@ -957,9 +957,9 @@ namespace De.Lantavo.Client.PresetAdministration
                     break;
             }
 
-            // The shared parameters are ignored when the mode is Off, so two Off settings always
+            // The shared parameters are ignored when the mode is NoMode, so two NoMode settings always
             // compare equal at this point.
-            if (value.Mode != SharpSmoothMode.Off)
+            if (value.Mode != SharpSmoothMode.NoMode)
             {
                 if (value.FilterRadius != other.FilterRadius)
                     return false;

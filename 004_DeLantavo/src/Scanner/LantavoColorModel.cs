@@ -1,0 +1,11 @@
+namespace De.Lantavo.Scanner
+{
+    /// <summary>
+    /// Colour model of the preview image.
+    /// </summary>
+    public enum LantavoColorModel
+    {
+        BlackAndWhite,
+        RGB
+    }
+}

@@ -1,0 +1,10 @@
+namespace De.Lantavo.Scanner
+{
+    /// <summary>
+    /// Method of a scanner gamma curve.
+    /// </summary>
+    public enum LantavoGammaType
+    {
+        Gamma
+    }
+}

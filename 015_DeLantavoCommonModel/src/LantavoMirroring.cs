@@ -1,0 +1,11 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// Mirroring of the scanned image.
+    /// </summary>
+    public enum LantavoMirroring
+    {
+        None,
+        Mirrored
+    }
+}

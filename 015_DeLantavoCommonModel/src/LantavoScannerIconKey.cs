@@ -1,0 +1,10 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// Icon shown for a scanner.
+    /// </summary>
+    public enum LantavoScannerIconKey
+    {
+        Default
+    }
+}
