@@ -291,16 +291,16 @@ namespace De.Lantavo.Client.Common.Controllers
                 switch (scanSetting.ColorMode)
                 {
                     case LantavoColorMode.BitonalDither:
-                        scanRequest.ColorMode = ColorMode.BitonalDither;
+                        scanRequest.ColorMode = ColorMode.BlackWhite;
                         break;
                     case LantavoColorMode.Gray:
                         scanRequest.ColorMode = ColorMode.Gray;
                         break;
                     case LantavoColorMode.BitonalThreshold:
-                        scanRequest.ColorMode = ColorMode.BitonalThreshold;
+                        scanRequest.ColorMode = ColorMode.BlackWhite;
                         break;
                     case LantavoColorMode.Bitonal:
-                        scanRequest.ColorMode = ColorMode.Bitonal;
+                        scanRequest.ColorMode = ColorMode.BlackWhite;
                         break;
                     case LantavoColorMode.Color:
                         scanRequest.ColorMode = ColorMode.Color;
@@ -329,26 +329,24 @@ namespace De.Lantavo.Client.Common.Controllers
                 switch (scanSetting.ScanQualityPreset?.ScannerSetting?.DorrelorScanOriginalType ?? default(LantavoDorrelorScanOriginalType))
                 {
                     case LantavoDorrelorScanOriginalType.Bitonal:
-                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Bitonal;
+                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Line;
                         break;
                     case LantavoDorrelorScanOriginalType.Grayscale:
-                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Grayscale;
+                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Photo;
                         break;
                     case LantavoDorrelorScanOriginalType.Handdrawn:
-                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Handdrawn;
+                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.LinePhoto;
                         break;
                     case LantavoDorrelorScanOriginalType.Text:
-                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Text;
+                        scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Line;
                         break;
                     default:
                         LantavoTracer.TraceWarning("Unknown DorrelorScanOriginalType.");
                         break;
                 }
 
-                // A Bitonal original type taken from the quality preset is sent as Text. The
-                // threshold branch below runs afterwards and can set Bitonal again from the
-                // monochrome settings.
-                scanRequest.ScannerSpecific.DorrelorScanOriginalType = scanRequest.ScannerSpecific.DorrelorScanOriginalType == DorrelorScanOriginalType.Bitonal ? DorrelorScanOriginalType.Text : scanRequest.ScannerSpecific.DorrelorScanOriginalType;
+                // Bitonal and Text originals are both sent as Line; the threshold branch below
+                // runs afterwards and can set the original type again from the monochrome settings.
 
                 scanRequest.PreviewPixelWidth = 500;
 
@@ -364,16 +362,16 @@ namespace De.Lantavo.Client.Common.Controllers
                     switch (scanSetting.ScannerSettingMonochrome.DorrelorScanOriginalType)
                     {
                         case LantavoDorrelorScanOriginalType.Bitonal:
-                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Bitonal;
+                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Line;
                             break;
                         case LantavoDorrelorScanOriginalType.Grayscale:
-                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Grayscale;
+                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Photo;
                             break;
                         case LantavoDorrelorScanOriginalType.Handdrawn:
-                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Handdrawn;
+                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.LinePhoto;
                             break;
                         case LantavoDorrelorScanOriginalType.Text:
-                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Text;
+                            scanRequest.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Line;
                             break;
                         default:
                             LantavoTracer.TraceWarning("Unknown DorrelorScanOriginalType.");

@@ -26,8 +26,8 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 throw new ArgumentNullException(nameof(other));
             }
 
-            // Copies the fields compared in ContentEquals except ReadKind, which stays unchanged
-            // on the target.
+            // Copies the fields compared in ContentEquals.
+            value.ReadKind = other.ReadKind;
             value.AutomaticThresholdMode = other.AutomaticThresholdMode;
             value.Brightness = other.Brightness;
             value.Contrast = other.Contrast;
@@ -63,8 +63,6 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 return true;
             }
 
-            // Compares ReadKind, which UpdateFrom does not copy, so after UpdateFrom the two
-            // settings can still differ.
             if (value.ReadKind != other.ReadKind)
             {
                 return false;

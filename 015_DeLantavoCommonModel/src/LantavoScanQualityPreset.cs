@@ -1,0 +1,10 @@
+namespace De.Lantavo.Common.Model
+{
+    /// <summary>
+    /// A stored scan quality preset.
+    /// </summary>
+    public class LantavoScanQualityPreset
+    {
+        public LantavoScannerSettingMonochrome ScannerSetting { get; set; }
+    }
+}
