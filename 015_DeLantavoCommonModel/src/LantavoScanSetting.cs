@@ -1,29 +1,42 @@
 namespace De.Lantavo.Common.Model
 {
-    using System.Runtime.Serialization;
-
     /// <summary>
-    /// The setting a scan is made with.
+    /// What the user set for a scan.
     /// </summary>
-    [DataContract(IsReference = true)]
     public class LantavoScanSetting
     {
-        /// <summary>
-        /// Gets or sets whether the scan is made on the scanner or offline.
-        /// </summary>
-        [DataMember]
         public LantavoScanStatus ScanStatus { get; set; }
 
-        /// <summary>
-        /// Gets or sets the name of the scan file, without extension.
-        /// </summary>
-        [DataMember]
         public string FileName { get; set; }
 
-        /// <summary>
-        /// Gets or sets the output file format.
-        /// </summary>
-        [DataMember]
         public LantavoFileFormatOutputSetting FileFormatOutputSetting { get; set; }
+
+        public LantavoMillimeterSizePlain ScanSize { get; set; } = new LantavoMillimeterSizePlain();
+
+        public bool AutomaticWidth { get; set; } = true;
+
+        public bool AutomaticHeight { get; set; } = true;
+
+        public LantavoCutMode ScanMode { get; set; }
+
+        public LantavoColorMode ColorMode { get; set; }
+
+        public double OutputResolution { get; set; } = 300;
+
+        public bool DoDeskew { get; set; }
+
+        public bool DoDespeckle { get; set; }
+
+        public bool DoInvert { get; set; }
+
+        public LantavoMirroring Mirroring { get; set; }
+
+        public LantavoMillimeterBorder Margins { get; set; } = new LantavoMillimeterBorder();
+
+        public string TopLabel { get; set; } = string.Empty;
+
+        public LantavoScanQualityPreset ScanQualityPreset { get; set; }
+
+        public LantavoScannerSettingMonochrome ScannerSettingMonochrome { get; set; } = new LantavoScannerSettingMonochrome();
     }
 }

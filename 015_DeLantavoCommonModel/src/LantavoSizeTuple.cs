@@ -1,20 +1,17 @@
+using System.Xml.Serialization;
+
 namespace De.Lantavo.Common.Model
 {
-    using System;
-
     /// <summary>
-    /// A size in millimetres: X the width, Y the length.
+    /// A width (X) and length (Y) in millimeters, as in a scanner description.
     /// </summary>
+    [XmlType(Namespace = "http://tempuri.org/LantavoXml.xsd")]
     public class LantavoSizeTuple
     {
-        /// <summary>
-        /// Gets or sets the x.
-        /// </summary>
+        [XmlAttribute]
         public double X { get; set; }
 
-        /// <summary>
-        /// Gets or sets the y.
-        /// </summary>
+        [XmlAttribute]
         public double Y { get; set; }
     }
 }

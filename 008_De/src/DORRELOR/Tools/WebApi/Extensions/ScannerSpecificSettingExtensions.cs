@@ -26,8 +26,8 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 throw new ArgumentNullException(nameof(other));
             }
 
-            // Copies the fields compared in ContentEquals except ReadKind, which stays unchanged
-            // on the target.
+            // Copies the fields compared in ContentEquals.
+            value.ReadKind = other.ReadKind;
             value.AutomaticThresholdMode = other.AutomaticThresholdMode;
             value.Brightness = other.Brightness;
             value.Contrast = other.Contrast;
@@ -63,8 +63,6 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 return true;
             }
 
-            // Compares ReadKind, which UpdateFrom does not copy, so after UpdateFrom the two
-            // settings can still differ.
             if (value.ReadKind != other.ReadKind)
             {
                 return false;
@@ -75,11 +73,11 @@ namespace DORRELOR.Tools.WebApi.Extensions
                 return false;
             }
 
-            // Background removal only counts for Text and Image, and despeckle only for Text; for
+            // Background removal only counts for Line and Photo, and despeckle only for Line; for
             // other original types both are ignored.
             switch (value.DorrelorScanOriginalType)
             {
-                case DorrelorScanOriginalType.Text:
+                case DorrelorScanOriginalType.Line:
                     if (value.RemoveBackground != other.RemoveBackground)
                     {
                         return false;
@@ -91,7 +89,7 @@ namespace DORRELOR.Tools.WebApi.Extensions
                     }
 
                     break;
-                case DorrelorScanOriginalType.Image:
+                case DorrelorScanOriginalType.Photo:
                     if (value.RemoveBackground != other.RemoveBackground)
                     {
                         return false;
