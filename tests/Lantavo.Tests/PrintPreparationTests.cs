@@ -55,6 +55,32 @@ namespace Lantavo.Tests
             Assert.Equal((0d, 60d), (last.PrintPosition.Left, last.PrintPosition.Top));
         }
 
+        private static LantavoJobItem Job(LantavoJobTypes type, LantavoScanSetting scanSetting = null)
+        {
+            var item = new LantavoJobItem { JobType = type };
+            var file = new LantavoJobFile { JobItem = item, FileDetail = new LantavoFileDetail { OriginalFileName = "/pool/in/drawing.pdf" }, ScanSetting = scanSetting };
+            for (var i = 0; i < 3; i++)
+            {
+                item.JobPages.Add(new LantavoJobPage { JobFile = file, PageIndex = i, ProcessState = i == 1 ? LantavoProcessState.Inactiv : LantavoProcessState.Activ });
+            }
+            return item;
+        }
+
+        // N2: a print job numbers the page among the active pages; a scan job names the scan file.
+        [Fact]
+        public void StampPlaceholdersAreExpandedForAJobPage()
+        {
+            var print = Job(LantavoJobTypes.Print);
+            var values = new LantavoStampPlaceholderExpander(null, null, print.JobPages[2], null, CultureInfo.InvariantCulture).ExpandPlaceholders(DateTime.Now);
+            Assert.Equal("drawing.pdf", values["FileName"]);
+            Assert.Equal("3", values["SourcePageNumber"]);
+            Assert.Equal("2", values["PageNumber"]);
+
+            var scan = Job(LantavoJobTypes.Scan, new LantavoScanSetting { FileName = "scan", FileFormatOutputSetting = new LantavoFileFormatOutputSetting { DefaultExtension = "tif" } });
+            values = new LantavoStampPlaceholderExpander(null, null, scan.JobPages[2], null, CultureInfo.InvariantCulture).ExpandPlaceholders(DateTime.Now);
+            Assert.Equal(("scan.tif", "3", ""), (values["FileName"], values["PageNumber"], values["SourcePageNumber"]));
+        }
+
         // N3: a user accounting setting merges in with change detection; merging it again changes nothing.
         [Fact]
         public void UserAccountingSettingIsMergedWithChangeDetection()
