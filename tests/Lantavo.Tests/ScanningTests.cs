@@ -185,6 +185,23 @@ namespace Lantavo.Tests
         }
 
         [Fact]
+        public async Task S2_DemoScannerReadIntoABufferShorterThanOneLine_FillsOnlyTheBuffer()
+        {
+            var scanner = WriteDescription(WriteImage(100, 20, 100));
+            using var demo = new LantavoDemoScannerHighLevel(scanner, null);
+            demo.Initialize();
+            await WaitUntil(() => demo.ReadDocumentSizeData().Item2.Item2);
+            var (_, (_, _, _, _, _, _, _, _, _, left, width)) = demo.ReadDocumentSizeData();
+            demo.SetWindow(100, 100, left, 0, width, 0, 9, 4, LantavoDorrelorColorMode.Gray, 0, 0, 0, false, false, 0, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, true, false, false);
+            Assert.Equal(0, demo.Scan());
+
+            var buffer = new byte[10];
+            Assert.Equal((true, 0, 10, false), demo.ReadImageData(buffer));
+            // A whole line is still read afterwards.
+            Assert.Equal((true, 0, 100, false), demo.ReadImageData(new byte[100]));
+        }
+
+        [Fact]
         public async Task S3_StatusInformationAndMaintenance_OfTheActiveScanner()
         {
             var scanner = WriteDescription(WriteImage(100, 50, 100), firmwareVersion: "1.5");
