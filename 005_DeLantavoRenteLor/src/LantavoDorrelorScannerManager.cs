@@ -23,6 +23,7 @@ namespace De.Lantavo.RenteLor
     {
         private const int _defaultPollingTimeInMilliseconds = 500;
         private const int _defaultBufferSizeInKilobyte = 64;
+        private const int _ejectTimeInMilliseconds = 1500;
 
         /// <summary>
         /// The contrast a black-and-white window is sent with (the scanner's normal contrast).
@@ -335,9 +336,10 @@ namespace De.Lantavo.RenteLor
                     _scanner?.ObjectPositionIfDocumentExist(false);
                 }
                 SetState(success || CurrentDocumentScanCanceled ? LantavoScannerManagerState.BusyPaperEjecting : LantavoScannerManagerState.SheetOpeningFault);
+                // The page takes a moment to leave the scanner; the end state is kept that long.
                 if (!_disposed && _scanner != null)
                 {
-                    _pollTimer.Change(_pollingTimeInMilliseconds, Timeout.Infinite);
+                    _pollTimer.Change(Math.Max(_pollingTimeInMilliseconds, _ejectTimeInMilliseconds), Timeout.Infinite);
                 }
             }
         }
