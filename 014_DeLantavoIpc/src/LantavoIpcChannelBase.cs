@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.IO.Pipes;
 using System.Text;
 using System.Threading;
@@ -122,7 +121,8 @@ namespace De.Lantavo.Ipc
         }
 
         /// <summary>
-        /// Connects, then reads messages until the pipe ends or fails.
+        /// Connects, then reads messages until the pipe ends or fails; a message that cannot be read
+        /// counts as a failed pipe.
         /// </summary>
         private void ListenForMessages()
         {
@@ -153,7 +153,7 @@ namespace De.Lantavo.Ipc
                     OnConnectionFailed(new LantavoIpcErrorEventArgs(null));
                 }
             }
-            catch (Exception ex) when (ex is IOException || ex is JsonException || ex is ObjectDisposedException || ex is InvalidOperationException)
+            catch (Exception ex)
             {
                 if (!ClientProcessIsClosing && !_disposed)
                 {
