@@ -223,6 +223,19 @@ namespace Lantavo.Tests
         }
 
         [Fact]
+        public void G1_WithKillIdleEnginesStartOnDemandAndStopWhenIdle()
+        {
+            using var manager = new LantavoGraphicsCoreCommandManager("G1K");
+            manager.Initialize(1, true, _dir, _dir, false, 0, false);
+            Assert.Equal(0, EngineProcesses("G1K"));
+
+            Run(manager, new LantavoGffCommandParameterSizeDetect(LantavoGffCommandPriority.Medium, MakeHalfBlackTiff("a.tif"), false, false, null, null, null, null));
+            Assert.Equal(1, EngineProcesses("G1K"));
+
+            WaitUntil(() => EngineProcesses("G1K") == 0);
+        }
+
+        [Fact]
         public void G3_SizeDetectReportsTypePagesAndPageSizesOfTiffAndPostscript()
         {
             using var manager = Start("G3T");
