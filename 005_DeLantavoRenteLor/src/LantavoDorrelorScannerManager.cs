@@ -129,12 +129,34 @@ namespace De.Lantavo.RenteLor
             }
         }
 
+        /// <summary>
+        /// The STI devices of the host's Still Image system (on Windows the devices that
+        /// IStillImage::GetDeviceList lists, opened with CreateDevice); none unless the host sets it.
+        /// </summary>
+        public static Func<IEnumerable<IStiDevice>> StiDevices { get; set; } = Enumerable.Empty<IStiDevice>;
+
+        /// <summary>
+        /// The STI device whose inquiry answers the description's vendor and product identification.
+        /// </summary>
+        private static IStiDevice FindStiDevice(LantavoScannerInfoNG scannerInfo, object synchronizingObject)
+        {
+            return StiDevices().FirstOrDefault(stiDevice =>
+            {
+                var (stiResult, inquiry) = new LantavoDorrelorStiScannerInquiry(stiDevice, LantavoDorrelorStiScannerLowLevel.TIME_OUT_DEFAULT, synchronizingObject).Inquiry();
+                return stiResult == 0 && inquiry.Valid && inquiry.Vendor == scannerInfo.VendorIdentification && inquiry.Product == scannerInfo.ProductIdentification;
+            });
+        }
+
         private static ILantavoScannerHighLevel CreateScannerHighLevel(LantavoScannerInfoNG scannerInfo, object synchronizingObject)
         {
             switch (scannerInfo.DorrelorDeviceType)
             {
                 case LantavoDorrelorStiDeviceType.DemoScanner:
                     return new LantavoDemoScannerHighLevel(scannerInfo, synchronizingObject);
+                case LantavoDorrelorStiDeviceType.K121:
+                case LantavoDorrelorStiDeviceType.K129:
+                    var stiDevice = FindStiDevice(scannerInfo, synchronizingObject);
+                    return stiDevice == null ? null : new LantavoDorrelorStiScannerHighLevel(stiDevice, scannerInfo, synchronizingObject);
                 default:
                     return null;
             }

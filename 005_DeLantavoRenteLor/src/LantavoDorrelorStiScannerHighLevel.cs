@@ -516,7 +516,7 @@ namespace De.Lantavo.RenteLor
             {
                 throw new ArgumentException("Value is out of range (2)", "upperLeftX");
             }
-            if (!CheckRange(upperLeftY, VERTICAL_SCANNER_UNIT_MIN, VERTICAL_SCANNER_UNIT_MAX - width))
+            if (!CheckRange(upperLeftY, VERTICAL_SCANNER_UNIT_MIN, VERTICAL_SCANNER_UNIT_MAX - length))
             {
                 throw new ArgumentException("Value is out of range (2)", "upperLeftY");
             }
@@ -896,7 +896,7 @@ namespace De.Lantavo.RenteLor
             }
             // This runs after width has been clipped, so the left-edge limit uses the final width.
             upperLeftX = BringIntoRange("upperLeftX", upperLeftX, HORIZONTAL_SCANNER_UNIT_MIN, HORIZONTAL_SCANNER_UNIT_MAX - width);
-            upperLeftY = BringIntoRange("upperLeftY", upperLeftY, VERTICAL_SCANNER_UNIT_MIN, VERTICAL_SCANNER_UNIT_MAX - width);
+            upperLeftY = BringIntoRange("upperLeftY", upperLeftY, VERTICAL_SCANNER_UNIT_MIN, VERTICAL_SCANNER_UNIT_MAX - length);
             brightness = BringIntoRange("brightness", brightness, BRIGHTNESS_MIN, BRIGHTNESS_MAX);
             contrast = BringIntoRange("contrast", contrast, CONTRAST_MIN, CONTRAST_MAX);
             sharpnessLevel = BringIntoRange("sharpnessLevel", sharpnessLevel, SHARPNESS_MIN, SHARPNESS_MAX);

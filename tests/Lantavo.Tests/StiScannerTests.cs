@@ -1,5 +1,10 @@
+using System.Collections.ObjectModel;
 using BitMiracle.LibTiff.Classic;
+using De.Lantavo.Common.Model;
 using De.Lantavo.RenteLor;
+using De.Lantavo.Scanner;
+using DORRELOR.BoundaryContracts.Presets;
+using JalroVel;
 using Lantavo.Stubs.Sti;
 using Xunit;
 
@@ -11,6 +16,8 @@ namespace Lantavo.Tests
     /// </summary>
     public class StiScannerTests : IDisposable
     {
+        private static readonly TimeSpan Patience = TimeSpan.FromSeconds(30);
+
         private readonly string _folder = Directory.CreateTempSubdirectory("sti").FullName;
 
         public void Dispose()
@@ -29,9 +36,115 @@ namespace Lantavo.Tests
             Assert.Equal((true, "DORRELOR", "K129", "2.10"), result);
         }
 
+        [Fact]
+        public async Task Scan_K121ThroughTheScanServiceWritesThePageToTheTiff()
+        {
+            var device = NewScanner("K121");
+            LantavoDorrelorScannerManager.StiDevices = () => new IStiDevice[] { NewScanner("K129"), device };
+            using var scanService = new LantavoScanCoreLocal();
+            await scanService.SetActiveScanner(NewDescription("K121"));
+
+            var request = new LantavoScanRequestLow { DoAutomaticHeight = false, OutputResolution = 100 };
+            request.ScanSize.Height = 50;
+            request.ScannerSpecific.DorrelorScanOriginalType = DorrelorScanOriginalType.Photo;
+            Assert.True(await scanService.SetScanRequest(request));
+            Assert.True(await WaitFor(() => scanService.RetrieveState() is LantavoScanState.Scanned or LantavoScanState.ErrorOccurred));
+
+            var result = scanService.RetrieveScanResult();
+            try
+            {
+                Assert.True(result.ScanSuccessful);
+                Assert.Equal((240u, 120u, 100.0), (result.WidthPixel, result.LengthPixel, result.HorizontalResolutionDpi));
+                using var tiff = Tiff.Open(result.FullFileName, "r");
+                var line = new byte[240 * 3];
+                foreach (var y in new[] { 0, 77, 119 })
+                {
+                    tiff.ReadScanline(line, y);
+                    foreach (var x in new[] { 0, 131, 239 })
+                    {
+                        Assert.Equal(new byte[] { (byte)x, (byte)y, 200 }, line[(3 * x)..(3 * x + 3)]);
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(result.FullFileName);
+            }
+        }
+
+        [Fact]
+        public async Task ScanService_ReportsTheDeviceFirmwareAndStartsLightNormalization()
+        {
+            var device = NewScanner("K129");
+            LantavoDorrelorScannerManager.StiDevices = () => new IStiDevice[] { device };
+            using var scanService = new LantavoScanCoreLocal();
+            await scanService.SetActiveScanner(NewDescription("K129"));
+
+            Assert.True(await WaitFor(() => scanService.RetrieveScannerInformation().FirmwareVersion == "2.10"));
+            Assert.True(scanService.LightNormalization());
+            // Light normalization is the white level correction, operation mode 2.
+            Assert.True(await WaitFor(() => device.LastOperationMode == 2));
+        }
+
+        [Fact]
+        public void BringWindowParameterIntoRange_KeepsTheWindowsLowerEdgeOnTheScannerAsSetWindowDemands()
+        {
+            int resolutionX = 600, resolutionY = 600, brightness = 9, contrast = 4, sharpness = 2;
+            uint upperLeftX = 0, upperLeftY = LantavoDorrelorStiScannerHighLevel.VERTICAL_SCANNER_UNIT_MAX - 100, width = 24000, length = 1200;
+            byte documentType = LantavoDorrelorStiScannerHighLevel.WINDOW_DOCUMENT_TYPE_ISO;
+
+            LantavoDorrelorStiScannerHighLevel.BringWindowParameterIntoRange(ref resolutionX, ref resolutionY, ref upperLeftX, ref upperLeftY, ref width, ref length, ref brightness, ref contrast, ref sharpness, ref documentType);
+
+            Assert.Equal(LantavoDorrelorStiScannerHighLevel.VERTICAL_SCANNER_UNIT_MAX - length, upperLeftY);
+            var scanner = new LantavoDorrelorStiScannerHighLevel(NewScanner("K121"), NewDescription("K121"), null);
+            Assert.Equal(0, scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+        }
+
+        [Fact]
+        public void HighLevel_RetriesWhileTheScannerReportsBusy()
+        {
+            var device = NewScanner("K121");
+            var scanner = new LantavoDorrelorStiScannerHighLevel(device, NewDescription("K121"), null);
+            Assert.Equal(0, scanner.Initialize().Item1);
+
+            device.BusyAnswers = 2;
+            var (err, documentSize) = scanner.ReadDocumentSizeData();
+
+            Assert.Equal((0, 0), (err, device.BusyAnswers));
+            Assert.True(documentSize.Item2);
+            Assert.Equal(LantavoDetailedError.NoSense, scanner.GetCurrentDetailedError());
+        }
+
         private LantavoStiStandInScanner NewScanner(string model)
         {
             return new LantavoStiStandInScanner(model, "DORRELOR", model, "2.10", WriteImage(240, 120, 100));
+        }
+
+        /// <summary>
+        /// A K121 on STI interface version 2, a K129 on version 1.
+        /// </summary>
+        private static LantavoScannerInfoNG NewDescription(string model)
+        {
+            return new LantavoScannerInfoNG("DORRELOR", model, 1, model, model == "K121" ? LantavoDorrelorStiDeviceType.K121 : LantavoDorrelorStiDeviceType.K129, model, null,
+                914.4, model == "K121" ? 2 : 1, 64, LantavoDorrelorOriginalFormat.Iso, LantavoGammaType.Gamma, 1.0, 1.0, 50, default(LantavoScannerIconKey), 600, 100, 600,
+                100, 914.4, 100, 15000, null, null, "1.00", "1.00", "1.00", new LantavoWidthsTable(), new ReadOnlyCollection<LantavoNamedWidthsTable>(new List<LantavoNamedWidthsTable>()))
+            {
+                FirmwareVersion = "1.00"
+            };
+        }
+
+        private static async Task<bool> WaitFor(Func<bool> condition)
+        {
+            var end = DateTime.UtcNow + Patience;
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                {
+                    return false;
+                }
+                await Task.Delay(20);
+            }
+            return true;
         }
 
         /// <summary>
