@@ -1,6 +1,8 @@
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Xml.Serialization;
+using JalroVel;
 using De.Lantavo.Common;
 using De.Lantavo.Common.Components;
 using De.Lantavo.Common.Model;
@@ -174,6 +176,40 @@ namespace Lantavo.Tests
 
             enabled.UpdateFrom(new LantavoListOfListEntriesContainer());
             Assert.False(enabled.IsEnabled);
+        }
+
+        // S1: a description in a first-level folder is read, its paths resolved and it is marked installed;
+        // the driver check reads the Windows registry, so elsewhere the list's own gate leaves it empty.
+        [Fact]
+        public void ScannerListReadsDescriptionsFromDisk()
+        {
+            var root = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                var folder = Directory.CreateDirectory(Path.Combine(root, "Demo")).FullName;
+                var info = new LantavoScannerInfoNG { DisplayName = "Demo", ImageFileName = "page.tif" };
+                info.Header.ReaderModule.Name = "ScannerInfoNG";
+                using (var stream = File.Create(Path.Combine(folder, "Demo.xml")))
+                {
+                    new XmlSerializer(typeof(LantavoScannerInfoNG)).Serialize(stream, info);
+                }
+
+                var scanners = new LantavoScannerListManager(root).AvailableScanners.ToList();
+
+                if (OperatingSystem.IsWindows())
+                {
+                    var scanner = Assert.Single(scanners);
+                    Assert.Equal((LantavoInstalled.Installed, Path.Combine(folder, "page.tif")), (scanner.Installed, scanner.ImageFileName));
+                }
+                else
+                {
+                    Assert.Empty(scanners);
+                }
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
         }
     }
 }
