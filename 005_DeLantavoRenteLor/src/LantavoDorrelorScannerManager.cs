@@ -389,7 +389,7 @@ namespace De.Lantavo.RenteLor
 
                 (upperLeftX, width) = GetWindowX(scanner, job);
                 var opticalAdjust = job.OpticalAdjust == LantavoDorrelorOpticalAdjust.Shade ? LantavoDorrelorOpticalAdjust.PerformIfNeeded : job.OpticalAdjust;
-                var err = scanner.SetWindow(scanResolutionX, scanResolutionY, upperLeftX, job.UpperLeftY, width, job.Length, job.Brightness, job.Contrast, job.ColorMode, 0, 0, 0, job.DoAutomaticThreshold, job.DoRemoveBackground, job.Sharpness, job.ReadKind, opticalAdjust, job.EjectAfterScan, false, job.DoDespeckle);
+                var err = scanner.SetWindow(scanResolutionX, scanResolutionY, upperLeftX, job.UpperLeftY, width, job.Length, job.Brightness, job.Contrast, job.ColorMode, job.Length == 0 ? LantavoDorrelorStiScannerHighLevel.WINDOW_DOCUMENT_TYPE_SYNCHRO : (byte)0, 0, 0, job.DoAutomaticThreshold, job.DoRemoveBackground, job.Sharpness, job.ReadKind, opticalAdjust, job.EjectAfterScan, false, job.DoDespeckle);
                 if (err == 0)
                 {
                     err = scanner.Scan();
