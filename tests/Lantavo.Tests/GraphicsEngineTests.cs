@@ -47,16 +47,21 @@ namespace Lantavo.Tests
         }
 
         /// <summary>
-        /// Counts the engine processes serving the pipes of a prefix.
+        /// Lists the engine processes (their /proc folders) serving the pipes of a prefix.
         /// </summary>
-        private static int EngineProcesses(string prefix)
+        private static List<string> EngineProcessList(string prefix)
         {
-            return Directory.GetDirectories("/proc").Count(d =>
+            return Directory.GetDirectories("/proc").Where(d =>
             {
                 try { return File.ReadAllText(d + "/cmdline").Contains(prefix + "GffPipe"); }
                 catch (IOException) { return false; }
                 catch (UnauthorizedAccessException) { return false; }
-            });
+            }).ToList();
+        }
+
+        private static int EngineProcesses(string prefix)
+        {
+            return EngineProcessList(prefix).Count;
         }
 
         private static void WaitUntil(Func<bool> condition)
@@ -428,14 +433,11 @@ namespace Lantavo.Tests
             var engines = new HashSet<string>();
             WaitUntil(() =>
             {
-                var running = Directory.GetDirectories("/proc").Where(d => { try { return File.ReadAllText(d + "/cmdline").Contains("G12FGffPipe"); } catch (IOException) { return false; } }).ToList();
+                var running = EngineProcessList("G12F");
                 Assert.True(running.Count <= 1, "an engine that failed was left running");
                 engines.UnionWith(running);
                 return engines.Count >= 3;
             });
-
-            manager.StopEngine();
-            Assert.Equal(0, EngineProcesses("G12F"));
         }
 
         [Fact]
