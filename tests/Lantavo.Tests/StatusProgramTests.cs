@@ -90,25 +90,32 @@ public class StatusProgramTests
 	public async Task ClosingConfiguration_ReloadsWithChangedSettings()
 	{
 		DorrelorPrinterManager manager = CreateManager();
+		manager.CurrentSettings.UserDefinedPrinters.Add("::1");
 		var viewModel = new MainViewModel(manager);
 		try
 		{
 			await viewModel.RefreshDorrelorPrinters();
-			Assert.Single(viewModel.DorrelorPrinters);
+			Assert.Equal(2, viewModel.DorrelorPrinters.Count);
 			var reloaded = new TaskCompletionSource();
 			viewModel.PropertyChanged += (sender, e) =>
 			{
 				if (e.PropertyName == nameof(viewModel.DorrelorPrinters)) reloaded.TrySetResult();
 			};
 
-			// The agent ignores requests with another community.
 			manager.CurrentSettings.IPv4Only = true;
+			WeakReferenceMessenger.Default.Send(new ConfigurationMessageObject(false));
+			await reloaded.Task.WaitAsync(TimeSpan.FromSeconds(60));
+			Assert.Equal("127.0.0.1", Assert.Single(viewModel.DorrelorPrinters).IPAddress);
+			Assert.True(viewModel.ListIsFiltered);
+
+			// The list reloads when IPv4 only changes; the agent ignores requests with another community.
+			reloaded = new TaskCompletionSource();
+			manager.CurrentSettings.IPv4Only = false;
 			manager.CurrentSettings.SnmpCommunity = "not-public";
 			WeakReferenceMessenger.Default.Send(new ConfigurationMessageObject(false));
 			await reloaded.Task.WaitAsync(TimeSpan.FromSeconds(60));
 
 			Assert.Empty(viewModel.DorrelorPrinters);
-			Assert.True(viewModel.ListIsFiltered);
 		}
 		finally { viewModel.Cleanup(); }
 	}
