@@ -47,13 +47,15 @@ namespace Lantavo.Tests
         }
 
         /// <summary>
-        /// Lists the engine processes (their /proc folders) serving the pipes of a prefix.
+        /// Lists the engine processes (their /proc folders) serving the pipes of a prefix in this process;
+        /// the first argument of an engine is its pipe name, "{prefix}GffPipe{id}.{host process id}".
         /// </summary>
         private static List<string> EngineProcessList(string prefix)
         {
+            var pipe = new System.Text.RegularExpressions.Regex("\0" + prefix + "GffPipe[0-9]+\\." + Environment.ProcessId + "\0");
             return Directory.GetDirectories("/proc").Where(d =>
             {
-                try { return File.ReadAllText(d + "/cmdline").Contains(prefix + "GffPipe"); }
+                try { return pipe.IsMatch(File.ReadAllText(d + "/cmdline")); }
                 catch (IOException) { return false; }
                 catch (UnauthorizedAccessException) { return false; }
             }).ToList();
