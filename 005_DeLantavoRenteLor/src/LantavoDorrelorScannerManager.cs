@@ -23,6 +23,7 @@ namespace De.Lantavo.RenteLor
     {
         private const int _defaultPollingTimeInMilliseconds = 500;
         private const int _defaultBufferSizeInKilobyte = 64;
+        private const int _ejectTimeInMilliseconds = 1500;
 
         /// <summary>
         /// The contrast a black-and-white window is sent with (the scanner's normal contrast).
@@ -129,12 +130,34 @@ namespace De.Lantavo.RenteLor
             }
         }
 
+        /// <summary>
+        /// The STI devices of the host's Still Image system (on Windows the devices that
+        /// IStillImage::GetDeviceList lists, opened with CreateDevice); none unless the host sets it.
+        /// </summary>
+        public static Func<IEnumerable<IStiDevice>> StiDevices { get; set; } = Enumerable.Empty<IStiDevice>;
+
+        /// <summary>
+        /// The STI device whose inquiry answers the description's vendor and product identification.
+        /// </summary>
+        private static IStiDevice FindStiDevice(LantavoScannerInfoNG scannerInfo, object synchronizingObject)
+        {
+            return StiDevices().FirstOrDefault(stiDevice =>
+            {
+                var (stiResult, inquiry) = new LantavoDorrelorStiScannerInquiry(stiDevice, LantavoDorrelorStiScannerLowLevel.TIME_OUT_DEFAULT, synchronizingObject).Inquiry();
+                return stiResult == 0 && inquiry.Valid && inquiry.Vendor == scannerInfo.VendorIdentification && inquiry.Product == scannerInfo.ProductIdentification;
+            });
+        }
+
         private static ILantavoScannerHighLevel CreateScannerHighLevel(LantavoScannerInfoNG scannerInfo, object synchronizingObject)
         {
             switch (scannerInfo.DorrelorDeviceType)
             {
                 case LantavoDorrelorStiDeviceType.DemoScanner:
                     return new LantavoDemoScannerHighLevel(scannerInfo, synchronizingObject);
+                case LantavoDorrelorStiDeviceType.K121:
+                case LantavoDorrelorStiDeviceType.K129:
+                    var stiDevice = FindStiDevice(scannerInfo, synchronizingObject);
+                    return stiDevice == null ? null : new LantavoDorrelorStiScannerHighLevel(stiDevice, scannerInfo, synchronizingObject);
                 default:
                     return null;
             }
@@ -335,9 +358,10 @@ namespace De.Lantavo.RenteLor
                     _scanner?.ObjectPositionIfDocumentExist(false);
                 }
                 SetState(success || CurrentDocumentScanCanceled ? LantavoScannerManagerState.BusyPaperEjecting : LantavoScannerManagerState.SheetOpeningFault);
+                // The page takes a moment to leave the scanner; the end state is kept that long.
                 if (!_disposed && _scanner != null)
                 {
-                    _pollTimer.Change(_pollingTimeInMilliseconds, Timeout.Infinite);
+                    _pollTimer.Change(Math.Max(_pollingTimeInMilliseconds, _ejectTimeInMilliseconds), Timeout.Infinite);
                 }
             }
         }
@@ -365,7 +389,7 @@ namespace De.Lantavo.RenteLor
 
                 (upperLeftX, width) = GetWindowX(scanner, job);
                 var opticalAdjust = job.OpticalAdjust == LantavoDorrelorOpticalAdjust.Shade ? LantavoDorrelorOpticalAdjust.PerformIfNeeded : job.OpticalAdjust;
-                var err = scanner.SetWindow(scanResolutionX, scanResolutionY, upperLeftX, job.UpperLeftY, width, job.Length, job.Brightness, job.Contrast, job.ColorMode, 0, 0, 0, job.DoAutomaticThreshold, job.DoRemoveBackground, job.Sharpness, job.ReadKind, opticalAdjust, job.EjectAfterScan, false, job.DoDespeckle);
+                var err = scanner.SetWindow(scanResolutionX, scanResolutionY, upperLeftX, job.UpperLeftY, width, job.Length, job.Brightness, job.Contrast, job.ColorMode, job.Length == 0 ? LantavoDorrelorStiScannerHighLevel.WINDOW_DOCUMENT_TYPE_SYNCHRO : (byte)0, 0, 0, job.DoAutomaticThreshold, job.DoRemoveBackground, job.Sharpness, job.ReadKind, opticalAdjust, job.EjectAfterScan, false, job.DoDespeckle);
                 if (err == 0)
                 {
                     err = scanner.Scan();
