@@ -4,6 +4,7 @@ using System.Text;
 using System.Threading;
 using De.Lantavo.Common;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace De.Lantavo.Ipc
 {
@@ -28,7 +29,8 @@ namespace De.Lantavo.Ipc
         private static readonly JsonSerializerSettings _serializerSettings = new JsonSerializerSettings
         {
             TypeNameHandling = TypeNameHandling.Auto,
-            PreserveReferencesHandling = PreserveReferencesHandling.Objects
+            PreserveReferencesHandling = PreserveReferencesHandling.Objects,
+            SerializationBinder = new MessageTypeBinder()
         };
 
         /// <summary>
@@ -189,6 +191,23 @@ namespace De.Lantavo.Ipc
         }
 
         #endregion
+
+        /// <summary>
+        /// Lets only the types of the messages and the exceptions of error replies be named on the pipe.
+        /// </summary>
+        private sealed class MessageTypeBinder : DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (type.Assembly != typeof(LantavoIpcCommandBase).Assembly && !typeof(Exception).IsAssignableFrom(type))
+                {
+                    throw new JsonSerializationException("The type " + typeName + " is not expected on the pipe.");
+                }
+
+                return type;
+            }
+        }
 
         #region IDisposable
 
