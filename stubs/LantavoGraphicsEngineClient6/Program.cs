@@ -3,8 +3,6 @@
 // loads the renderer plug-in through the project's LantavoGraphicsEngineFactoryFactory on Init and
 // runs the commands on it (LantavoGraphicsEngineClient).
 using System;
-using System.Threading;
-using De.Lantavo.Common;
 
 namespace De.Lantavo.GraphicsEngine.Client
 {
