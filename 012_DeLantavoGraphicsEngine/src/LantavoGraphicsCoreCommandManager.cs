@@ -209,7 +209,8 @@ namespace De.Lantavo.GraphicsEngine
 
         private void OnGraphicsCoreManagerExecutingCommandMultipagePs(object sender, LantavoExecutingCommandMultipagePsEventArgs e)
         {
-            this.OnExecutingCommandMultipagePs(new LantavoExecutingCommandMultipagePsEventArgs(e.CommandParameter, e.PageFilePath, e.PageIndex));
+            // The same args go on, so that a DoInterrupt set by a subscriber reaches the core.
+            this.OnExecutingCommandMultipagePs(e);
             this.RestartProcessNextCommandTimer();
         }
 

@@ -344,6 +344,19 @@ namespace Lantavo.Tests
         }
 
         [Fact]
+        public void G7_ASubscriberStopsTheSplitWithDoInterrupt()
+        {
+            using var manager = Start("G7I");
+            string fileName = Path.Combine(_dir, "many.ps");
+            File.WriteAllText(fileName, "%!PS-Adobe-3.0\n%%BoundingBox: 0 0 595 842\n" + string.Concat(Enumerable.Range(1, 2000).Select(i => $"%%Page: {i} {i}\nshowpage\n")));
+            int pages = 0;
+            manager.ExecutingCommandMultipagePs += (s, e) => { pages++; e.DoInterrupt = true; };
+            Run(manager, new LantavoGffCommandParameterMultipagePsSeparation(LantavoGffCommandPriority.Medium, PrintObject(1, fileName, null), null, null, null));
+
+            Assert.InRange(pages, 1, 1999);
+        }
+
+        [Fact]
         public void G8_PrintSpoolsEachPrintObjectAndReportsItsCost()
         {
             using var manager = Start("G8T");
