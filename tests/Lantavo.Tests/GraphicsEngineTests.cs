@@ -47,13 +47,15 @@ namespace Lantavo.Tests
         }
 
         /// <summary>
-        /// Lists the engine processes (their /proc folders) serving the pipes of a prefix.
+        /// Lists the engine processes (their /proc folders) serving the pipes of a prefix in this process;
+        /// the first argument of an engine is its pipe name, "{prefix}GffPipe{id}.{host process id}".
         /// </summary>
         private static List<string> EngineProcessList(string prefix)
         {
+            var pipe = new System.Text.RegularExpressions.Regex("\0" + prefix + "GffPipe[0-9]+\\." + Environment.ProcessId + "\0");
             return Directory.GetDirectories("/proc").Where(d =>
             {
-                try { return File.ReadAllText(d + "/cmdline").Contains(prefix + "GffPipe"); }
+                try { return pipe.IsMatch(File.ReadAllText(d + "/cmdline")); }
                 catch (IOException) { return false; }
                 catch (UnauthorizedAccessException) { return false; }
             }).ToList();
@@ -339,6 +341,19 @@ namespace Lantavo.Tests
             Assert.Contains("%%Pages: 1", second);
             Assert.Contains("%%Page: 2 2\nbox box showpage", second.Replace("\r", string.Empty));
             Assert.DoesNotContain("%%Page: 1 1", second);
+        }
+
+        [Fact]
+        public void G7_ASubscriberStopsTheSplitWithDoInterrupt()
+        {
+            using var manager = Start("G7I");
+            string fileName = Path.Combine(_dir, "many.ps");
+            File.WriteAllText(fileName, "%!PS-Adobe-3.0\n%%BoundingBox: 0 0 595 842\n" + string.Concat(Enumerable.Range(1, 2000).Select(i => $"%%Page: {i} {i}\nshowpage\n")));
+            int pages = 0;
+            manager.ExecutingCommandMultipagePs += (s, e) => { pages++; e.DoInterrupt = true; };
+            Run(manager, new LantavoGffCommandParameterMultipagePsSeparation(LantavoGffCommandPriority.Medium, PrintObject(1, fileName, null), null, null, null));
+
+            Assert.InRange(pages, 1, 1999);
         }
 
         [Fact]
