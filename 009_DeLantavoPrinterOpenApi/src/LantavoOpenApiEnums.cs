@@ -406,7 +406,7 @@ namespace De.Lantavo.Printer.OpenApi
     }
 
     /// <summary>
-    /// -1 (the default, the printer does not report it), 0 and 1 are defined. Any other raw value
+    /// -1 (the printer does not report it), 0 and 1 are defined. Any other raw value
     /// casts without error but is neither ready nor not ready.
     /// </summary>
     internal enum CODE_INTEGRATED_READY_STATUS : int

@@ -12,7 +12,7 @@ namespace Lantavo.Stubs.Sti
 {
     /// <summary>
     /// A simulated K121/K129 sheet scanner. The page from the image file lies centred in the 36 inch
-    /// wide feed after construction or InsertDocument, and leaves it on OBJECT POSITION unload.
+    /// wide feed after construction, and leaves it on OBJECT POSITION unload.
     /// Failed commands answer 0x00040202 and leave sense data for REQUEST SENSE.
     /// </summary>
     public class LantavoStiStandInScanner : IStiDevice
@@ -41,7 +41,6 @@ namespace Lantavo.Stubs.Sti
 
         private bool _locked;
         private bool _documentLoaded;
-        private bool _startPressed;
         private byte[] _sense = new byte[18];
         private byte[] _window;
         private byte _scanMode;
@@ -89,25 +88,6 @@ namespace Lantavo.Stubs.Sti
         public uint DocumentLength => (uint)(_imageHeight * SCANNER_UNITS_PER_INCH / _dpiY);
 
         public uint DocumentLeftX => (FEED_WIDTH - DocumentWidth) / 2;
-
-        /// <summary>
-        /// Puts the page into the feed again.
-        /// </summary>
-        public void InsertDocument()
-        {
-            lock (_sync)
-            {
-                _documentLoaded = true;
-            }
-        }
-
-        public void PressStartButton()
-        {
-            lock (_sync)
-            {
-                _startPressed = true;
-            }
-        }
 
         #region IStiDevice
 
@@ -228,8 +208,6 @@ namespace Lantavo.Stubs.Sti
                             reply = new byte[16];
                             var scanning = _imageData != null && _imageDataOffset < _imageData.Length;
                             reply[0] = (byte)((_documentLoaded ? 0x80 : 0) | (scanning ? 0x60 : 0));
-                            reply[2] = (byte)(_startPressed ? 0x20 : 0);
-                            _startPressed = false;
                             if (_documentLoaded)
                             {
                                 BinaryPrimitives.WriteUInt32BigEndian(reply.AsSpan(4), DocumentLength);

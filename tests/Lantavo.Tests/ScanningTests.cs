@@ -20,6 +20,8 @@ namespace Lantavo.Tests
     /// scanner manager; the client scanner controller against the server stand-in; TIFF shrinking,
     /// gamma tables, scanner descriptions and scan requests.
     /// </summary>
+    // The scan cores of both classes write into one scan folder: they run one after the other.
+    [Collection("Scan folder")]
     public class ScanningTests : IDisposable
     {
         private static readonly TimeSpan Patience = TimeSpan.FromSeconds(60);

@@ -14,6 +14,7 @@ namespace Lantavo.Tests
     /// Jobs S4-S6: the K121/K129 scanner over STI (De.Lantavo.RenteLor), against the simulated scanner
     /// of stubs/LantavoStiStandIn.
     /// </summary>
+    [Collection("Scan folder")]
     public class StiScannerTests : IDisposable
     {
         private static readonly TimeSpan Patience = TimeSpan.FromSeconds(30);

@@ -45,15 +45,11 @@ namespace De.Lantavo.Common
         /// <param name="callback">The callback; its token is cancelled by <see cref="Stop"/>.</param>
         public LantavoTimer(string name, int dueTime, int period, bool waitForCallback, Func<CancellationToken, Task> callback)
         {
-            if (dueTime < 0)
-            {
-                throw new ArgumentOutOfRangeException(nameof(dueTime));
-            }
             Name = name;
             _dueTime = dueTime;
             _period = period;
             _waitForCallback = waitForCallback;
-            _callback = callback ?? throw new ArgumentNullException(nameof(callback));
+            _callback = callback;
         }
 
         #endregion // Constructors
