@@ -145,7 +145,7 @@ public class PrinterTests
 
         connection.Module.PropagatePrinterStateInfo(connection.Handle, wanted);
 
-        var printerSetting = ReadPrinterSetting();
+        var printerSetting = OnPrinter((wrapper, handle) => wrapper.DoGetPrinterSetting(handle));
         Assert.True(printerSetting.is_enable_file_shredding);
         Assert.Equal(CODE_SPECIAL_FUNCTION.kHighQualityPrint, printerSetting.special_function);
         Assert.Equal(OpenApiPrinterSettingEnvironmentSettingValue.LowTemperature, printerSetting.environment_temperature_humidity);
@@ -175,6 +175,26 @@ public class PrinterTests
         openApi.Status.LastWireCleaningTotalCounter = 0;
         connection.Module.PropagatePrinterStateInfo(connection.Handle, state);
         Assert.Equal(openApi.Counter.TotalCounter, openApi.Status.LastWireCleaningTotalCounter);
+    }
+
+    [Fact]
+    public void Connect_StartsTheTimerThatCleansTheWireWhenItIsDue()
+    {
+        // The server's state holds the printer's own count and lets nothing be propagated, so the poll
+        // thread sees no new count and never checks the interval: only the timer can clean the wire.
+        using var connection = Connection.Open(state =>
+        {
+            OnPrinter((wrapper, handle) => { wrapper.RetrievePrinterState(handle, state); return state; });
+            var openApi = state.PrinterSpecific.PrinterStatePrinterSpecificOpenApi;
+            openApi.ServerStatus.AllowPropagateInfo = false;
+            openApi.Status.ExecuteFunctionAvailable = LantavoOpenApiCapableExecuteFunction.WireCleaning;
+            openApi.Setting.DoWireCleaningInterval = true;
+            openApi.Setting.WireCleaningInterval = 100;
+            openApi.Status.LastWireCleaningTotalCounter = 0;
+        });
+
+        var openApi = connection.State.PrinterSpecific.PrinterStatePrinterSpecificOpenApi;
+        connection.WaitFor(() => openApi.Status.LastWireCleaningTotalCounter == openApi.Counter.TotalCounter);
     }
 
     [Fact]
@@ -224,16 +244,16 @@ public class PrinterTests
     }
 
     /// <summary>
-    /// Reads the setting block of the stand-in printer through a wrapper of its own.
+    /// Reads from the stand-in printer through a wrapper of its own.
     /// </summary>
-    private static DorrelorPrinterSetting ReadPrinterSetting()
+    private static T OnPrinter<T>(Func<LantavoOpenApiWrapper, UIntPtr, T> read)
     {
         var wrapper = new LantavoOpenApiWrapper();
         wrapper.LoadOpenApi();
         var handle = wrapper.OpenPrinter(Guid.Empty);
         try
         {
-            return wrapper.DoGetPrinterSetting(handle);
+            return read(wrapper, handle);
         }
         finally
         {
@@ -242,7 +262,7 @@ public class PrinterTests
     }
 
     /// <summary>
-    /// An installed printer from <see cref="PrinterInfoXml"/>, connected to a new bidi module; open
+    /// An installed printer from <see cref="PrinterInfoXml"/> (as prepare leaves it), connected to a new bidi module; open
     /// once the module has read the printer and polled its status.
     /// </summary>
     private sealed class Connection : IDisposable
@@ -254,13 +274,14 @@ public class PrinterTests
         public ILantavoBidiHandle Handle { get; private set; }
         public LantavoPrinterStateInfo State => Printer.PrinterStateInfo;
 
-        public static Connection Open()
+        public static Connection Open(Action<LantavoPrinterStateInfo> prepare = null)
         {
             var connection = new Connection();
             var slots = new LantavoMediaTypeSlots();
             slots.Entry.Add(new LantavoMediaTypeSlot { MediaType = 1, Slot = 3 });
             slots.Entry.Add(new LantavoMediaTypeSlot { MediaType = 2, Slot = 4 });
             connection.Printer = new LantavoInstalledPrinter { Id = 1, DisplayName = "Stand-in", MediaTypeSlots = slots, PrinterStateInfo = LoadPrinterInfo().PrinterStateInfo };
+            prepare?.Invoke(connection.Printer.PrinterStateInfo);
             connection.Module.BidiChanged += (sender, e) => Interlocked.Increment(ref connection._changes);
             connection.Handle = connection.Module.Connect(connection.Printer);
             Assert.NotNull(connection.Handle);
