@@ -582,7 +582,6 @@ namespace De.Lantavo.GraphicsEngine
 					case LantavoGffCommandType.MultipagePsSeparation:
 					case LantavoGffCommandType.VirtualScanning:
 					case LantavoGffCommandType.ScanningDither:
-					case LantavoGffCommandType.FileProcessing:
 						// These commands don't register any events
 						break;
 					default:

@@ -423,13 +423,9 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G12_TheFactoryFactoryLoadsTheRendererPlugin()
+        public void G12_TheFactoryFactoryRefusesAMissingPlugin()
         {
-            var factory = LantavoGraphicsEngineFactoryFactory.CreateGraphicsEngineFactory("LantavoRendererPlugin.dll", false, _dir, _dir, false);
-            using var core = factory.CreateGraphicsEngineCoreInstance();
-            var detail = core.GetFileDetail(new LantavoGffCommandParameterSizeDetect(LantavoGffCommandPriority.Medium, MakeHalfBlackTiff("a.tif", pages: 3), false, false, null, null, null, null), null, null, null);
-
-            Assert.Equal(3, detail.TotalNumberOfPages);
+            // The engine processes of the other tests load the plug-in through the same factory.
             Assert.Throws<InvalidOperationException>(() => LantavoGraphicsEngineFactoryFactory.CreateGraphicsEngineFactory("Missing.dll", false, _dir, _dir, false));
         }
 
