@@ -81,36 +81,7 @@ namespace Lantavo.Tests
         /// </summary>
         private string MakeTiff(string name, int width, int height, int pages, Func<int, int, int, (byte R, byte G, byte B)> color)
         {
-            string fileName = Path.Combine(_dir, name);
-            using (Tiff tiff = Tiff.Open(fileName, "w"))
-            {
-                for (int page = 0; page < pages; page++)
-                {
-                    tiff.SetField(TiffTag.IMAGEWIDTH, width);
-                    tiff.SetField(TiffTag.IMAGELENGTH, height);
-                    tiff.SetField(TiffTag.SAMPLESPERPIXEL, 3);
-                    tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
-                    tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
-                    tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
-                    tiff.SetField(TiffTag.XRESOLUTION, 100.0);
-                    tiff.SetField(TiffTag.YRESOLUTION, 100.0);
-                    tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
-                    var line = new byte[width * 3];
-                    for (int y = 0; y < height; y++)
-                    {
-                        for (int x = 0; x < width; x++)
-                        {
-                            (line[x * 3], line[(x * 3) + 1], line[(x * 3) + 2]) = color(page, x, y);
-                        }
-
-                        tiff.WriteScanline(line, y);
-                    }
-
-                    tiff.WriteDirectory();
-                }
-            }
-
-            return fileName;
+            return TestTiff.Write(Path.Combine(_dir, name), width, height, 100.0, pages, color);
         }
 
         /// <summary>

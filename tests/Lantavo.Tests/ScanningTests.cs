@@ -38,29 +38,8 @@ namespace Lantavo.Tests
         /// </summary>
         private string WriteImage(int width, int height, double dpi, string name = "page.tif")
         {
-            var fileName = Path.Combine(_directory, name);
-            using var tiff = Tiff.Open(fileName, "w");
-            tiff.SetField(TiffTag.IMAGEWIDTH, width);
-            tiff.SetField(TiffTag.IMAGELENGTH, height);
-            tiff.SetField(TiffTag.SAMPLESPERPIXEL, 3);
-            tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
-            tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
-            tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
-            tiff.SetField(TiffTag.XRESOLUTION, dpi);
-            tiff.SetField(TiffTag.YRESOLUTION, dpi);
-            tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
-            var row = new byte[width * 3];
-            for (var y = 0; y < height; y++)
-            {
-                for (var x = 0; x < width; x++)
-                {
-                    row[x * 3] = (byte)(x < width / 2 ? 255 : 0);
-                    row[(x * 3) + 1] = (byte)(y < height / 2 ? 255 : 0);
-                    row[(x * 3) + 2] = 128;
-                }
-                tiff.WriteScanline(row, y);
-            }
-            return fileName;
+            return TestTiff.Write(Path.Combine(_directory, name), width, height, dpi, 1,
+                (page, x, y) => ((byte)(x < width / 2 ? 255 : 0), (byte)(y < height / 2 ? 255 : 0), (byte)128));
         }
 
         /// <summary>

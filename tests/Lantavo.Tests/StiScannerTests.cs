@@ -153,29 +153,7 @@ namespace Lantavo.Tests
         /// </summary>
         private string WriteImage(int width, int height, double dpi)
         {
-            var fileName = Path.Combine(_folder, "page.tif");
-            using var tiff = Tiff.Open(fileName, "w");
-            tiff.SetField(TiffTag.IMAGEWIDTH, width);
-            tiff.SetField(TiffTag.IMAGELENGTH, height);
-            tiff.SetField(TiffTag.SAMPLESPERPIXEL, 3);
-            tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
-            tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
-            tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
-            tiff.SetField(TiffTag.XRESOLUTION, dpi);
-            tiff.SetField(TiffTag.YRESOLUTION, dpi);
-            tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
-            var line = new byte[width * 3];
-            for (var y = 0; y < height; y++)
-            {
-                for (var x = 0; x < width; x++)
-                {
-                    line[3 * x] = (byte)x;
-                    line[3 * x + 1] = (byte)y;
-                    line[3 * x + 2] = 200;
-                }
-                tiff.WriteScanline(line, y);
-            }
-            return fileName;
+            return TestTiff.Write(Path.Combine(_folder, "page.tif"), width, height, dpi, 1, (page, x, y) => ((byte)x, (byte)y, (byte)200));
         }
     }
 }
