@@ -117,6 +117,7 @@ namespace De.Lantavo.RenteLor
                 }
                 else
                 {
+                    _scanner.WriteGammaCorrectionData();
                     var information = _scanner.ReadInformationIndication();
                     if (information.Item1 == 0 && information.Item2.Item1 && !string.IsNullOrEmpty(information.Item2.Item2))
                     {

@@ -43,7 +43,10 @@ namespace Lantavo.Tests
             var device = NewScanner("K121");
             LantavoDorrelorScannerManager.StiDevices = () => new IStiDevice[] { NewScanner("K129"), device };
             using var scanService = new LantavoScanCoreLocal();
-            await scanService.SetActiveScanner(NewDescription("K121"));
+            var description = NewDescription("K121");
+            (description.Gamma.Value, description.Gamma.Slope) = (2.2, 4.5);
+            var gamma = LantavoGammaHelper.CreateGammaTable(LantavoGammaType.Gamma, 2.2, 4.5);
+            await scanService.SetActiveScanner(description);
 
             var request = new LantavoScanRequestLow { DoAutomaticHeight = false, OutputResolution = 100 };
             request.ScanSize.Height = 50;
@@ -63,7 +66,8 @@ namespace Lantavo.Tests
                     tiff.ReadScanline(line, y);
                     foreach (var x in new[] { 0, 131, 239 })
                     {
-                        Assert.Equal(new byte[] { (byte)x, (byte)y, 200 }, line[(3 * x)..(3 * x + 3)]);
+                        // each channel through the description's gamma, as the stand-in scanner applies the table sent to it
+                        Assert.Equal(new[] { x, y, 200 }.Select(v => gamma[v * 1023 / 255]), line[(3 * x)..(3 * x + 3)]);
                     }
                 }
             }
