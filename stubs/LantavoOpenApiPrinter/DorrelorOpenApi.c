@@ -312,8 +312,8 @@ EXPORT int WSetPrinterSetting(uintptr_t h, uint32_t type, int32_t value1, int32_
     BEGIN(h);
     switch (type)
     {
-    case 0x15: /* horizontal start position of deck value1 */
-        if (!(capability.printer_setting & 0x1) || !deck_exists(value1) || value2 < capability.minimum_print_position || value2 > capability.maximum_print_position) END(ERR_PARAMETER);
+    case 0x15: /* horizontal start position of slot value1, one of the 8 that the settings report */
+        if (!(capability.printer_setting & 0x1) || value1 < 0 || value1 >= 8 || value2 < capability.minimum_print_position || value2 > capability.maximum_print_position) END(ERR_PARAMETER);
         setting.print_position[value1] = (int16_t)value2; break;
     case 0x16:
         if (!(capability.printer_setting & 0x2) || value1 < 0 || value1 > capability.density_adjustment_range) END(ERR_PARAMETER);

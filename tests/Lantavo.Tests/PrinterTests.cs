@@ -135,6 +135,8 @@ public class PrinterTests
         setting.EnvironmentMode = LantavoOpenApiEnvironmentMode.LowTemperature;
         setting.ImageExpansion = true;
         setting.DensityAdjustment = 4;
+        // the printer's own 8 positions, decks 1 and 2 moved; the density is written after them
+        setting.HorizontalPrintPosition = new List<short>(OnPrinter((wrapper, handle) => wrapper.DoGetPrinterSetting(handle)).print_position) { [1] = 4, [2] = -2 };
         // roll 1 gets the 24 inch roll with media type 2 (slot 4)
         wanted.Feeders[1].Installed.Installed = true;
         var roll = wanted.Feeders[1].LoadedMedia;
@@ -151,6 +153,7 @@ public class PrinterTests
         Assert.Equal(OpenApiPrinterSettingEnvironmentSettingValue.LowTemperature, printerSetting.environment_temperature_humidity);
         Assert.Equal(CODE_IMAGE_AREA.kImageAreaNoBlank, printerSetting.expansion_image_area);
         Assert.Equal(4, printerSetting.density_adjust);
+        Assert.Equal(new short[] { 4, -2 }, printerSetting.print_position[1..3]);
         // the printer now reports the new roll in deck 1, as the server set it
         var feeder = connection.State.Feeders[1];
         Assert.Equal("2", feeder.LoadedMedia.MediaTypeBidi.MediaTypeParameter);
