@@ -506,7 +506,10 @@ namespace De.Lantavo.GraphicsEngine
         /// <returns></returns>
         public bool StopGraphicsEngineByCommandParameter(LantavoGffCommandParameter gffCommandParameter)
         {
-            return _graphicsCoreManager != null && _graphicsCoreManager.StopGraphicsEngineByCommandParameter(gffCommandParameter);
+            var stopped = _graphicsCoreManager != null && _graphicsCoreManager.StopGraphicsEngineByCommandParameter(gffCommandParameter);
+            if (stopped)
+                this.RestartProcessNextCommandTimer();
+            return stopped;
         }
 
         /// <summary>

@@ -188,7 +188,12 @@ namespace Lantavo.Tests
                 GraphicsDataWidth = 100,
                 DataInitEventHandler = (s, e) => { streaming.Set(); gate.Wait(Patience); }
             };
+            // queued behind the preview while the one engine streams it; after the kill it runs without another add
+            var sizeDetect = new LantavoGffCommandParameterSizeDetect(LantavoGffCommandPriority.Low, file, false, false, null, null, null, null);
+            using var sizeDetected = new ManualResetEventSlim();
+            manager.ExecutingCommandFinished += (s, e) => { if (e.CommandParameter == sizeDetect) sizeDetected.Set(); };
             manager.AddCommandFromParameter(preview);
+            manager.AddCommandFromParameter(sizeDetect);
             Assert.True(streaming.Wait(Patience));
 
             Assert.True(manager.StopGraphicsEngineByCommandParameter(preview));
@@ -196,7 +201,7 @@ namespace Lantavo.Tests
             gate.Set();
             Assert.False(manager.StopGraphicsEngineByCommandParameter(preview));
 
-            Run(manager, new LantavoGffCommandParameterSizeDetect(LantavoGffCommandPriority.Medium, file, false, false, null, null, null, null));
+            Assert.True(sizeDetected.Wait(TimeSpan.FromSeconds(15)), "the queued command did not run after the kill");
             Assert.Equal(1, EngineProcesses("G2K"));
         }
 
