@@ -1053,6 +1053,7 @@ namespace De.Lantavo.CardReader
 				// objects may already be finalized.
 				if (disposing)
 				{
+					SetPolling(false);
 					_pollingCancellationToken?.Dispose();
 
 					if (_managementEventWatcherCreation != null)

@@ -73,7 +73,8 @@ namespace Lantavo.Tests
 		{
 			using var provider = Start(Reader);
 			var found = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
-			provider.CardFound += (sender, e) => found.TrySetResult(e.CardId);
+			var cardsFound = 0;
+			provider.CardFound += (sender, e) => { cardsFound++; found.TrySetResult(e.CardId); };
 
 			provider.IsPolling = true;
 			await Task.Delay(1500);
@@ -81,7 +82,14 @@ namespace Lantavo.Tests
 
 			Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(30000)));
 			Assert.Equal("04a1b2c3", found.Task.Result);
-			provider.IsPolling = false;
+
+			// Dispose ends the polling: a card taken away and presented again is not reported
+			provider.Dispose();
+			File.WriteAllText(CardFile, Reader);
+			await Task.Delay(1500);
+			File.WriteAllText(CardFile, Reader + Card);
+			await Task.Delay(2500);
+			Assert.Equal(1, cardsFound);
 		}
 
 		[Fact]
