@@ -21,8 +21,8 @@ namespace De.Lantavo.DorrelorStatus
 		public List<string> UserDefinedPrinters { get; } = new List<string>();
 
 		/// <summary>
-		/// Where the discovery request goes: this machine unless set, the IPv4 broadcast address, or one agent's address.
+		/// Where the discovery request goes: the IPv4 broadcast address unless set, a subnet's broadcast address, or one agent's address.
 		/// </summary>
-		public string DiscoveryAddress { get; set; } = IPAddress.Loopback.ToString();
+		public string DiscoveryAddress { get; set; } = IPAddress.Broadcast.ToString();
 	}
 }
