@@ -136,7 +136,8 @@ namespace De.Lantavo.Common.Components
               {
                 continue;
               }
-              var st = CheckDriverInstallationReg(availableScannerInfo.DisplayName, imageDeviceRegistry) ? LantavoInstalled.Installed : LantavoInstalled.NotInstalled;
+              // Same rule as the initial check: no device name means no driver is needed.
+              var st = string.IsNullOrWhiteSpace(availableScannerInfo.DorrelorDeviceName) || CheckDriverInstallationReg(availableScannerInfo.DorrelorDeviceName, imageDeviceRegistry) ? LantavoInstalled.Installed : LantavoInstalled.NotInstalled;
               if(availableScannerInfo.Installed != st)
               {
                 availableScannerInfo.Installed = st;
