@@ -87,6 +87,15 @@ namespace De.Lantavo.Common.Components
     [DataMember(Name = "DomainSetting", IsRequired = false)]
     public LantavoDomainSetting DomainSetting { get; private set; } = LantavoDomainSetting.Create();
 
+    [OnDeserialized]
+    private void OnDeserializedDomainSetting(StreamingContext context)
+    {
+      if (this.DomainSetting == null)
+      {
+        this.DomainSetting = LantavoDomainSetting.Create();
+      }
+    }
+
     /// <summary>
     /// Gets the field restrictions.
     /// </summary>

@@ -105,6 +105,12 @@ namespace Lantavo.Tests
                 (made.DomainServerName, copy.DomainSetting.PasswordEncrypted, made.DomainGroupToRoleDictionary["admins"], made.FieldRestriction[3]));
             Assert.Null(made.DomainPasswordEncrypted);
             Assert.True(made.EnforceSecuredPrint);
+
+            // Data stored without the optional domain setting still takes a merge.
+            var stored = "<LantavoUserAccountingManagerData xmlns=\"http://schemas.datacontract.org/2004/07/De.Lantavo.Common.Components\"><FieldRestrictions/></LantavoUserAccountingManagerData>";
+            var old = (LantavoUserAccountingManagerData)new DataContractSerializer(typeof(LantavoUserAccountingManagerData)).ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(stored)));
+            old.Merge(data);
+            Assert.Equal("ldap.local", old.MakeSetting(false).DomainServerName);
         }
 
         // N3: black tiers 20/60/80 become 0-20, 20-60, 60-100 and the missing colour and cyan bands are added.
