@@ -21,6 +21,7 @@ namespace Lantavo.Tests
                 stream.Write(new byte[] { 9, 4, 5, 6, 7 }, 1, 4);
                 stream.Write(null, 0, 0);
             });
+            stream.Flush();
 
             var received = new List<byte>();
             var buffer = new byte[5];

@@ -205,12 +205,9 @@ namespace De.Lantavo.Common
         /// <summary>
         /// Clears all buffers for this stream and causes any buffered data to be written to the underlying peice data storage.
         /// </summary>
-        /// <exception cref="System.NotSupportedException">
-        /// If the stream does not support writing.
-        /// </exception>
         public override void Flush()
         {
-            throw new System.NotSupportedException("The stream does not support flushing.");
+            // Written bytes are handed to readers at once, so there is nothing to flush.
         }
 
         /// <summary>
