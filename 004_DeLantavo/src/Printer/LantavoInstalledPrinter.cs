@@ -205,9 +205,8 @@ namespace De.Lantavo.Printer
                 }
                 else
                 {
-                    // PrinterStateInfo and PrinterSpecific are dereferenced without a null check
-                    // here, unlike in GetUnitSystem.
-                    if (this.PrinterStateInfo.PrinterSpecific.PrinterStatePrinterSpecificOpenApi != null)
+                    // PrinterSpecific may be null here, as in GetUnitSystem.
+                    if (this.PrinterStateInfo.PrinterSpecific?.PrinterStatePrinterSpecificOpenApi != null)
                     {
                         // Slots whose number is above the printer's MaximumMediaAdjustment are
                         // left out; without printer specific state every entry is returned.
