@@ -512,7 +512,7 @@ namespace De.Lantavo.RenteLor
             }
             // A second check, in scanner units: the window's left edge plus width must stay within
             // HORIZONTAL_SCANNER_UNIT_MAX. For example, width 40000 allows upperLeftX up to 3200.
-            if (!CheckRange(upperLeftX, HORIZONTAL_SCANNER_UNIT_MIN, HORIZONTAL_SCANNER_UNIT_MAX - width))
+            if (width > HORIZONTAL_SCANNER_UNIT_MAX || !CheckRange(upperLeftX, HORIZONTAL_SCANNER_UNIT_MIN, HORIZONTAL_SCANNER_UNIT_MAX - width))
             {
                 throw new ArgumentException("Value is out of range (2)", "upperLeftX");
             }
@@ -894,6 +894,7 @@ namespace De.Lantavo.RenteLor
                     length = LantavoDorrelorScannerHelper.PixelToScannerUnit(BringIntoRange("length_px", LantavoDorrelorScannerHelper.ScannerUnitToPixel(length, resolutionY), LENGTH_PIXEL_MIN, LENGTH_PIXEL_MAX), resolutionY);
                 }
             }
+            width = BringIntoRange("width", width, HORIZONTAL_SCANNER_UNIT_MIN, HORIZONTAL_SCANNER_UNIT_MAX);
             // This runs after width has been clipped, so the left-edge limit uses the final width.
             upperLeftX = BringIntoRange("upperLeftX", upperLeftX, HORIZONTAL_SCANNER_UNIT_MIN, HORIZONTAL_SCANNER_UNIT_MAX - width);
             upperLeftY = BringIntoRange("upperLeftY", upperLeftY, VERTICAL_SCANNER_UNIT_MIN, VERTICAL_SCANNER_UNIT_MAX - length);

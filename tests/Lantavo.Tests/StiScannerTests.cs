@@ -92,7 +92,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void BringWindowParameterIntoRange_KeepsTheWindowsLowerEdgeOnTheScannerAsSetWindowDemands()
+        public void BringWindowParameterIntoRange_KeepsTheWindowOnTheScannerAsSetWindowDemands()
         {
             int resolutionX = 600, resolutionY = 600, brightness = 9, contrast = 4, sharpness = 2;
             uint upperLeftX = 0, upperLeftY = LantavoDorrelorStiScannerHighLevel.VERTICAL_SCANNER_UNIT_MAX - 100, width = 24000, length = 1200;
@@ -102,6 +102,15 @@ namespace Lantavo.Tests
 
             Assert.Equal(LantavoDorrelorStiScannerHighLevel.VERTICAL_SCANNER_UNIT_MAX - length, upperLeftY);
             var scanner = new LantavoDorrelorStiScannerHighLevel(NewScanner("K121"), NewDescription("K121"), null);
+            Assert.Equal(0, scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+
+            // At 100 dpi a window twice the scanner's width still passes the pixel check: SetWindow
+            // refuses it, and BringWindowParameterIntoRange narrows it to the scanner.
+            resolutionX = resolutionY = 100;
+            upperLeftX = upperLeftY = 0;
+            width = 2 * LantavoDorrelorStiScannerHighLevel.HORIZONTAL_SCANNER_UNIT_MAX;
+            Assert.Throws<ArgumentException>(() => scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+            LantavoDorrelorStiScannerHighLevel.BringWindowParameterIntoRange(ref resolutionX, ref resolutionY, ref upperLeftX, ref upperLeftY, ref width, ref length, ref brightness, ref contrast, ref sharpness, ref documentType);
             Assert.Equal(0, scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
         }
 
