@@ -29,8 +29,8 @@ namespace De.Lantavo.RenteLor
                 }
 
                 var heightSource = tiffSource.GetField(TiffTag.IMAGELENGTH)[0].ToInt();
-                var destinationXDpi = tiffSource.GetField(TiffTag.XRESOLUTION)[0].ToDouble();
-                var destinationYDpi = tiffSource.GetField(TiffTag.YRESOLUTION)[0].ToDouble();
+                var destinationXDpi = tiffSource.GetField(TiffTag.XRESOLUTION)?[0].ToDouble();
+                var destinationYDpi = tiffSource.GetField(TiffTag.YRESOLUTION)?[0].ToDouble();
 
                 // ReadRGBAImage fills the raster bottom row first, one packed int per pixel.
                 var rasterSource = new int[heightSource * widthSource];
@@ -56,8 +56,8 @@ namespace De.Lantavo.RenteLor
                     tiffDestination.SetField(TiffTag.SAMPLESPERPIXEL, new object[] { 3 });
                     tiffDestination.SetField(TiffTag.BITSPERSAMPLE, new object[] { 8 });
                     tiffDestination.SetField(TiffTag.ORIENTATION, new object[] { Orientation.TOPLEFT });
-                    tiffDestination.SetField(TiffTag.XRESOLUTION, new object[] { resultXResolution });
-                    tiffDestination.SetField(TiffTag.YRESOLUTION, new object[] { resultYResolution });
+                    if (resultXResolution.HasValue) tiffDestination.SetField(TiffTag.XRESOLUTION, new object[] { resultXResolution.Value });
+                    if (resultYResolution.HasValue) tiffDestination.SetField(TiffTag.YRESOLUTION, new object[] { resultYResolution.Value });
                     tiffDestination.SetField(TiffTag.RESOLUTIONUNIT, new object[] { ResUnit.INCH });
                     tiffDestination.SetField(TiffTag.PLANARCONFIG, new object[] { PlanarConfig.CONTIG });
                     tiffDestination.SetField(TiffTag.PHOTOMETRIC, new object[] { Photometric.RGB });

@@ -266,6 +266,14 @@ namespace Lantavo.Tests
             Assert.Equal(new byte[] { 255, 255, 128 }, top.Row.Take(3));
             Assert.Equal(new byte[] { 0, 0, 128 }, ReadTiff(destination, 239).Row.Skip(400 * 3).Take(3));
 
+            // A source without resolution tags is shrunk as well, and so is the result.
+            var plain = Path.Combine(_directory, "plain-small.tif");
+            LantavoFileImageScaling.LantavoTiffImageScaling(WriteImage(1001, 600, 0, "plain.tif"), plain, 401);
+            using (var tiff = Tiff.Open(plain, "r"))
+            {
+                Assert.Equal((401, null), (tiff.GetField(TiffTag.IMAGEWIDTH)[0].ToInt(), tiff.GetField(TiffTag.XRESOLUTION)));
+            }
+
             // A larger width writes nothing.
             LantavoFileImageScaling.LantavoTiffImageScaling(source, Path.Combine(_directory, "large.tif"), 2000);
             Assert.False(File.Exists(Path.Combine(_directory, "large.tif")));

@@ -8,7 +8,8 @@ namespace Lantavo.Tests
     internal static class TestTiff
     {
         /// <summary>
-        /// Writes an RGB TIFF whose pixels come from color(page, x, y).
+        /// Writes an RGB TIFF whose pixels come from color(page, x, y); a dpi of 0 leaves out the
+        /// resolution tags.
         /// </summary>
         public static string Write(string fileName, int width, int height, double dpi, int pages, Func<int, int, int, (byte R, byte G, byte B)> color)
         {
@@ -22,9 +23,12 @@ namespace Lantavo.Tests
                     tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
                     tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
                     tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
-                    tiff.SetField(TiffTag.XRESOLUTION, dpi);
-                    tiff.SetField(TiffTag.YRESOLUTION, dpi);
-                    tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                    if (dpi > 0)
+                    {
+                        tiff.SetField(TiffTag.XRESOLUTION, dpi);
+                        tiff.SetField(TiffTag.YRESOLUTION, dpi);
+                        tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                    }
                     var line = new byte[width * 3];
                     for (int y = 0; y < height; y++)
                     {
