@@ -16,7 +16,7 @@ namespace DORRELOR.BoundaryContracts.GraphicEngines
         [XmlAttribute]
         [DefaultValue(1.0D)]
         [DataMember]
-        public double Value { get; set; }
+        public double Value { get; set; } = 1.0D;
 
         /// <summary>
         ///     Gets or sets the gamma function value.
@@ -24,6 +24,6 @@ namespace DORRELOR.BoundaryContracts.GraphicEngines
         [XmlAttribute]
         [DefaultValue(GammaFunction.Standard)]
         [DataMember]
-        public GammaFunction Function { get; set; }
+        public GammaFunction Function { get; set; } = GammaFunction.Standard;
     }
 }
