@@ -47,7 +47,7 @@ public class HpglSettings
     }
 
     /// <summary>
-    /// This has no setter, so code can add or remove pens but cannot swap in another collection.
+    /// Its setter is private, so code can add or remove pens but cannot swap in another collection.
     /// Like all initializers here, it runs only when the object is built with new.
     /// DataContractSerializer creates instances without running initializers.
     /// </summary>
@@ -55,7 +55,14 @@ public class HpglSettings
     public ICollection<HpglPen> HpglPens
     {
         get;
+        private set;
     } = new Collection<HpglPen>();
+
+    [OnDeserializing]
+    private void OnDeserializingHpglPens(StreamingContext context)
+    {
+        HpglPens = new Collection<HpglPen>();
+    }
 
     [DataMember]
     public bool Force16BitText
