@@ -919,7 +919,7 @@ namespace De.Lantavo.Printer
             // The folder counts as active only if it is installed and the server queue is active.
             // The stacker only needs to be installed.
             var folderInstalled = folder != null && folder.Installed.Installed;
-            var folderActive = folderInstalled && feature.ServerStatus.QueueActive;
+            var folderActive = folderInstalled && feature != null && feature.ServerStatus.QueueActive;
             var stacker = printerStateInfo.Stacker;
             var stackerInstalled = stacker != null && stacker.Installed.Installed;
             try
@@ -1422,16 +1422,19 @@ namespace De.Lantavo.Printer
                 }
             }
 
-            // settingNew is dereferenced here without the null check used above, so from this line
-            // on it must not be null.
-            if (settingNew.ServerStatus.QueueActive != settingOld.ServerStatus.QueueActive)
+            // settingNew is checked for null here as above; the queue state and server status are
+            // only handled when it is present.
+            if (settingNew != null && settingNew.ServerStatus.QueueActive != settingOld.ServerStatus.QueueActive)
             {
                 SetPrinterQueueActive(handle, settingNew.ServerStatus.QueueActive);
             }
 
             // The server status is merged only after the queue comparison above; merging first
             // would hide a change in QueueActive.
-            settingOld.ServerStatus.Merge(settingNew.ServerStatus, LantavoUpdateMode.ExternalSetMemberWins);
+            if (settingNew != null)
+            {
+                settingOld.ServerStatus.Merge(settingNew.ServerStatus, LantavoUpdateMode.ExternalSetMemberWins);
+            }
 
             oldStateInfo.Folder?.Installed.Merge(printerStateInfo.Folder.Installed, LantavoUpdateMode.ExternalSetMemberWins);
 
