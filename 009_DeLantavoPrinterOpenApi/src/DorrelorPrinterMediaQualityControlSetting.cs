@@ -25,7 +25,7 @@ namespace De.Lantavo.Printer.OpenApi
         /// <summary>
         /// Indicates MQC for each deck is enabled or disable.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.Struct)]   //offset: 0x4 + 8, size : 8
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.U1)]   //offset: 0x4 + 8, size : 8
         [DataMember]                       //specification : size become 8.
 
         public bool[] is_enable_media_qc_deck;

@@ -54,11 +54,11 @@ typedef struct { uint32_t struct_size; int32_t folder_manufacturer; uint16_t mod
 typedef struct { uint32_t struct_size, status_online, status_full, status_empty; uint8_t error_code_1, error_code_2, error_code_3, reserved; } FolderStatus;
 typedef struct { uint32_t struct_size, program_number; int32_t valid; uint32_t binding_margin, panel_width, cross_fold_length; uint16_t program_string[128]; } FolderProgramInfo;
 #pragma pack(pop)
-typedef struct { uint32_t struct_size; int32_t is_enable_media_qc_deck[8]; uint16_t time_media_qc, media_qc_length; } MediaQualityControlSetting;
+typedef struct { uint32_t struct_size; uint8_t is_enable_media_qc_deck[8]; uint16_t time_media_qc, media_qc_length; } MediaQualityControlSetting;
 
 _Static_assert(sizeof(PrinterStatus) == 0x1AC, "status"); _Static_assert(sizeof(PrinterInfo) == 0x21C, "info");
 _Static_assert(sizeof(Capability) == 0xA8, "capability"); _Static_assert(sizeof(PrinterSetting) == 0x44, "setting");
-_Static_assert(sizeof(MediaQualityControlSetting) == 0x28, "mqc"); _Static_assert(sizeof(AllDeckSetting) == 0xE4, "decks");
+_Static_assert(sizeof(MediaQualityControlSetting) == 0x10, "mqc"); _Static_assert(sizeof(AllDeckSetting) == 0xE4, "decks");
 _Static_assert(sizeof(CounterSetting) == 0x38, "counter"); _Static_assert(sizeof(FolderInfo) == 0x68, "folder");
 _Static_assert(sizeof(FolderStatus) == 0x14, "folder status"); _Static_assert(sizeof(FolderProgramInfo) == 0x118, "program");
 _Static_assert(sizeof(SystemInfo) == 0xCC, "system"); _Static_assert(sizeof(PaperDeckCapability) == 0x208, "deck capability");
