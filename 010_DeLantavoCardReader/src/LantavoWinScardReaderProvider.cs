@@ -390,90 +390,101 @@ namespace De.Lantavo.CardReader
 						out var cardHandle, out var protocol);
 					if (error == 0)
 					{
-						if ((keyMode == LantavoCardKeyMode.LoadKeyThenAuthenticateWithKeyA) ||
-						    (keyMode == LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B))
+						try
 						{
-							// Key A goes into slot 0 and Key B into slot 1; the authentication
-							// below refers to the same slots.
-							funcReturn = CmdLoadKey(cardHandle, 0x00, keyA, protocol);
-						}
-
-						if (((keyMode == LantavoCardKeyMode.LoadKeyThenAuthenticationWithKeyB) ||
-						     (keyMode == LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B)) && funcReturn)
-						{
-							funcReturn = CmdLoadKey(cardHandle, 0x01, keyB, protocol);
-						}
-
-						if (funcReturn)
-						{
-							switch (keyMode)
+							if ((keyMode == LantavoCardKeyMode.LoadKeyThenAuthenticateWithKeyA) ||
+							    (keyMode == LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B))
 							{
-								case LantavoCardKeyMode.LoadKeyThenAuthenticateWithKeyA:
-									// Authenticates the sector's first block, assuming four blocks
-									// per sector, so sector 3 gives block 12. The block is sent as
-									// one byte, so the sector must not exceed 63.
-									funcReturn = CmdAuthenticate(cardHandle, sector * 4,
-										NativeMethods.AuthenticationKeyType.Key_A, 0x00,
-										protocol);
-									break;
+								// Key A goes into slot 0 and Key B into slot 1; the authentication
+								// below refers to the same slots.
+								funcReturn = CmdLoadKey(cardHandle, 0x00, keyA, protocol);
+							}
 
-								case LantavoCardKeyMode.LoadKeyThenAuthenticationWithKeyB:
-									funcReturn = CmdAuthenticate(cardHandle, sector * 4,
-										NativeMethods.AuthenticationKeyType.Key_B, 0x01,
-										protocol);
-									break;
-
-								case LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B:
-								{
-									funcReturn = CmdAuthenticate(cardHandle, sector * 4,
-										NativeMethods.AuthenticationKeyType.Key_A, 0x00
-										, protocol);
-									// Key B is tried only when Key A succeeded, and both must
-									// pass.
-									funcReturn = funcReturn && CmdAuthenticate(cardHandle, sector * 4,
-										             NativeMethods.AuthenticationKeyType.Key_B, 0x01,
-										             protocol);
-									break;
-								}
-								case LantavoCardKeyMode.NoAuthenticationDefinedInScript:
-								default:
-									// Without a key mode nothing is read, so such a call always
-									// retries and then returns null.
-									funcReturn = false;
-									break;
+							if (((keyMode == LantavoCardKeyMode.LoadKeyThenAuthenticationWithKeyB) ||
+							     (keyMode == LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B)) && funcReturn)
+							{
+								funcReturn = CmdLoadKey(cardHandle, 0x01, keyB, protocol);
 							}
 
 							if (funcReturn)
 							{
-								// Bytes of a block that could not be read stay null.
-								var data = CmdReadBlocks(cardHandle, sector * 4, protocol);
-
-								var retValInvalid = false;
-
-								var comfortBytesToRead = blockEndIndex - blockStartIndex + 1;
-
-								var retValBytes = new byte[comfortBytesToRead];
-
-								for (var ii = blockStartIndex; ii <= blockEndIndex; ii++)
+								switch (keyMode)
 								{
-									// A single missing byte voids the whole attempt and triggers a
-									// retry.
-									if (data[ii] == null)
+									case LantavoCardKeyMode.LoadKeyThenAuthenticateWithKeyA:
+										// Authenticates the sector's first block, assuming four blocks
+										// per sector, so sector 3 gives block 12. The block is sent as
+										// one byte, so the sector must not exceed 63.
+										funcReturn = CmdAuthenticate(cardHandle, sector * 4,
+											NativeMethods.AuthenticationKeyType.Key_A, 0x00,
+											protocol);
+										break;
+
+									case LantavoCardKeyMode.LoadKeyThenAuthenticationWithKeyB:
+										funcReturn = CmdAuthenticate(cardHandle, sector * 4,
+											NativeMethods.AuthenticationKeyType.Key_B, 0x01,
+											protocol);
+										break;
+
+									case LantavoCardKeyMode.LoadKeysThenAuthenticateWithKeyA_B:
 									{
-										retValInvalid = true;
+										funcReturn = CmdAuthenticate(cardHandle, sector * 4,
+											NativeMethods.AuthenticationKeyType.Key_A, 0x00
+											, protocol);
+										// Key B is tried only when Key A succeeded, and both must
+										// pass.
+										funcReturn = funcReturn && CmdAuthenticate(cardHandle, sector * 4,
+											             NativeMethods.AuthenticationKeyType.Key_B, 0x01,
+											             protocol);
 										break;
 									}
-									else
-									{
-										retValBytes[ii - blockStartIndex] = (byte) data[ii];
-									}
+									case LantavoCardKeyMode.NoAuthenticationDefinedInScript:
+									default:
+										// Without a key mode nothing is read, so such a call always
+										// retries and then returns null.
+										funcReturn = false;
+										break;
 								}
 
-								if (!retValInvalid)
+								if (funcReturn)
 								{
-									// Bytes above 0x7F become '?'.
-									retVal = Encoding.ASCII.GetString(retValBytes);
+									// Bytes of a block that could not be read stay null.
+									var data = CmdReadBlocks(cardHandle, sector * 4, protocol);
+
+									var retValInvalid = false;
+
+									var comfortBytesToRead = blockEndIndex - blockStartIndex + 1;
+
+									var retValBytes = new byte[comfortBytesToRead];
+
+									for (var ii = blockStartIndex; ii <= blockEndIndex; ii++)
+									{
+										// A single missing byte voids the whole attempt and triggers a
+										// retry.
+										if (data[ii] == null)
+										{
+											retValInvalid = true;
+											break;
+										}
+										else
+										{
+											retValBytes[ii - blockStartIndex] = (byte) data[ii];
+										}
+									}
+
+									if (!retValInvalid)
+									{
+										// Bytes above 0x7F become '?'.
+										retVal = Encoding.ASCII.GetString(retValBytes);
+									}
 								}
+							}
+						}
+						finally
+						{
+							var disconnectError = NativeMethods.SCardDisconnect(cardHandle, 0);
+							if (disconnectError != 0)
+							{
+								TraceWinScardError(disconnectError);
 							}
 						}
 					}
