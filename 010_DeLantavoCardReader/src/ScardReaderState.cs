@@ -19,10 +19,10 @@ namespace De.Lantavo.CardReader
         /// </summary>
         public uint Atr;
         /// <summary>
-        /// Must stay exactly 32 bytes so the struct size matches; a shorter array breaks the
+        /// Must stay exactly 36 bytes so the struct size matches; a shorter array breaks the
         /// marshalling.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 36)]
         public Byte[] rgbAtr;
     }
 }
