@@ -278,7 +278,7 @@ namespace De.Lantavo.Client.Common.Controllers
             // The scan service is driven by a single request at a time: this semaphore serializes
             // scans, and the finally block below always releases it, even when building the
             // request or a service call throws.
-            _scanServiceSemaphore.Semaphore.Wait();
+            await _scanServiceSemaphore.Semaphore.WaitAsync().ConfigureAwait(true);
             try
             {
                 LantavoScanRequest scanRequest = new LantavoScanRequest();
@@ -311,7 +311,7 @@ namespace De.Lantavo.Client.Common.Controllers
                 }
 
                 scanRequest.OutputResolution = scanSetting.OutputResolution;
-                scanRequest.ScanScalingFactor = scanRequest.ScanScalingFactor;
+                scanRequest.ScanScalingFactor = scanSetting.ScanScalingFactor;
                 scanRequest.PostScalingFactor = 1d;
                 scanRequest.DoDeskew = scanSetting.DoDeskew;
                 scanRequest.DoHorizontalMirroring = scanSetting.Mirroring == LantavoMirroring.Mirrored;

@@ -23,6 +23,8 @@ namespace De.Lantavo.Common.Model
 
         public double OutputResolution { get; set; } = 300;
 
+        public double ScanScalingFactor { get; set; } = 1;
+
         public bool DoDeskew { get; set; }
 
         public bool DoDespeckle { get; set; }
