@@ -318,18 +318,34 @@ namespace De.Lantavo.GraphicsEngine
                 else if (command is LantavoIpcReplyPrintFinished printCommand)
 				{
 					gffCommand.CommandParameter.LogFile = printCommand.LogFile; //Needs to be done here as SendPrintCommand is non-blocking, so the command ends before the log file is available.
-                    OnExecutingCommandFinished(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, printCommand.PrinterReturnInfo));
-					LantavoTracer.TraceInfo("Finished GFF call to engine {0} of type {1} taking {2}", Id, gffCommand.CommandType, gffCommand.ExecutionTime);
-					UnregisterGffCommand(gffCommand);
-					ResetCoreForNextCommand();
+					_processhandlerlock.EnterWriteLock();
+					try
+					{
+						OnExecutingCommandFinished(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, printCommand.PrinterReturnInfo));
+						LantavoTracer.TraceInfo("Finished GFF call to engine {0} of type {1} taking {2}", Id, gffCommand.CommandType, gffCommand.ExecutionTime);
+						UnregisterGffCommand(gffCommand);
+						ResetCoreForNextCommand();
+					}
+					finally
+					{
+						_processhandlerlock.ExitWriteLock();
+					}
 				}
 				else if (command is LantavoIpcReplyHistogramFinished histogramCommand)
 				{
 					gffCommand.CommandParameter.LogFile = histogramCommand.LogFile; //Needs to be done here as SendHistogramCommand is non-blocking, so the command ends before the log file is available.
-					OnExecutingCommandFinished(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, histogramCommand.Histogram()));
-					LantavoTracer.TraceInfo("Finished GFF call to engine {0} of type {1} taking {2}", Id, gffCommand.CommandType, gffCommand.ExecutionTime);
-					UnregisterGffCommand(gffCommand);					
-					ResetCoreForNextCommand();
+					_processhandlerlock.EnterWriteLock();
+					try
+					{
+						OnExecutingCommandFinished(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, histogramCommand.Histogram()));
+						LantavoTracer.TraceInfo("Finished GFF call to engine {0} of type {1} taking {2}", Id, gffCommand.CommandType, gffCommand.ExecutionTime);
+						UnregisterGffCommand(gffCommand);
+						ResetCoreForNextCommand();
+					}
+					finally
+					{
+						_processhandlerlock.ExitWriteLock();
+					}
 				}
 				else if (command is LantavoIpcReplyCommandFinished commandFinishedCommand)
 				{
@@ -389,16 +405,31 @@ namespace De.Lantavo.GraphicsEngine
 				}
 				else if (command is LantavoIpcReplyError replyCommand)
 				{
+					// As for a failed CommandFinished reply, an error before initialisation means
+					// the engine failed to start, reported after the lock is left.
+					bool initFailed = false;
 					_processhandlerlock.EnterWriteLock();
 					try
 					{
-						OnExecutingCommandError(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, replyCommand.Error));
+						if (Initialized)
+						{
+							OnExecutingCommandError(new LantavoExecutingCommandEventArgs(gffCommand.CommandParameter, replyCommand.Error));
+						}
+						else
+						{
+							initFailed = true;
+						}
 						UnregisterGffCommand(gffCommand);
 						ResetCoreForNextCommand();
 					}
 					finally
 					{
 						_processhandlerlock.ExitWriteLock();
+					}
+
+					if (initFailed)
+					{
+						OnCoreFailed(new EventArgs());
 					}
                 }
                 else if (command is LantavoIpcReplyPageDetail pageDetailCommand)
