@@ -28,9 +28,11 @@ namespace De.Lantavo.Ipc
             // Each message starts with a 4-byte length in the machine's byte order, written by
             // WriteAll.
             byte[] lengthBytes = new byte[4];
-            // If the pipe ends early, the missing length bytes stay zero, which can give a zero or
-            // wrong length.
-            ReadAllBytes(pipe, lengthBytes);
+            // A pipe that ends between two messages gives an empty array. If it ends within the
+            // length, no message is returned.
+            int lengthBytesRead = ReadBytes(pipe, lengthBytes, 0);
+            if (lengthBytesRead != 0 && lengthBytesRead < lengthBytes.Length)
+                throw new EndOfStreamException("Pipe ended before the message length was received.");
             // Only a negative length is rejected; a zero length returns an empty array.
             int length = BitConverter.ToInt32(lengthBytes, 0);
             // Rejected so that a negative value never becomes an array size.
@@ -51,8 +53,9 @@ namespace De.Lantavo.Ipc
                 bytesRead = ReadBytes(pipe, data, bytesRead);
             }
 
-            // After an early end the array keeps unfilled zero bytes at its tail and is returned
-            // at its current size, not trimmed.
+            // An early end means the message is incomplete, so it is not returned.
+            if (bytesRead < length)
+                throw new EndOfStreamException("Pipe ended before the whole message was received.");
             return data;
         }
 
@@ -87,35 +90,6 @@ namespace De.Lantavo.Ipc
 
             // Callers compare this with the buffer length to spot an early end.
             return bytesRead;
-        }
-
-        /// <summary>
-        /// Read all bytes from pipe into the data array.
-        /// </summary>
-        /// <param name="pipe">The pipe.</param>
-        /// <param name="data">The data.</param>
-        private static void ReadAllBytes(this PipeStream pipe, byte[] data)
-        {
-            // Fills the whole array unless the pipe ends or is disconnected first.
-            int bytesRead = 0;
-            int toRead = data.Length;
-            try
-            {
-                int currentRead;
-                do
-                {
-                    // Pipe reads may return fewer bytes than asked, so the count and the remainder
-                    // are updated each pass.
-                    currentRead = pipe.Read(data, bytesRead, toRead);
-                    bytesRead += currentRead;
-                    toRead -= currentRead;
-                } while (toRead > 0 && currentRead != 0 && pipe.IsConnected);
-            }
-            catch (ObjectDisposedException)
-            {
-                // The caller gets no sign of a short read, so unread bytes stay zero.
-                LantavoTracer.TraceInfo("Pipe has been disposed.");
-            }
         }
 
         /// <summary>
