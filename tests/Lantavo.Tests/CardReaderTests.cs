@@ -4,7 +4,7 @@ using Xunit;
 namespace Lantavo.Tests
 {
 	/// <summary>
-	/// Card reader jobs C1-C4 through LantavoWinScardReaderProvider against the PC/SC stand-in
+	/// The card reader through LantavoWinScardReaderProvider against the PC/SC stand-in
 	/// (stubs/WinScard), which reads its readers and cards from winscard-stub.txt beside it.
 	/// </summary>
 	public class CardReaderTests : IDisposable

@@ -4,7 +4,7 @@ using Xunit;
 namespace Lantavo.Tests
 {
     /// <summary>
-    /// Job N6: the utilities of De.Lantavo.Common (sliding stream, semaphore, reader/writer lock helper,
+    /// The utilities of De.Lantavo.Common (sliding stream, semaphore, reader/writer lock helper,
     /// background worker, task execution helper).
     /// </summary>
     public class CommonTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Lantavo.Tests
 {
     /// <summary>
-    /// Jobs G1-G14: the graphics engine host (012) through LantavoGraphicsCoreCommandManager, the
+    /// The graphics engine host (012) through LantavoGraphicsCoreCommandManager, the
     /// engine process and renderer stand-ins (stubs/), the IPC (014) and the model (015).
     /// </summary>
     public class GraphicsEngineTests : IDisposable
@@ -140,7 +140,7 @@ namespace Lantavo.Tests
         #endregion
 
         [Fact]
-        public void G1_InitializeStartsThePoolOfEngineProcessesAndStopEngineEndsThem()
+        public void InitializeStartsThePoolOfEngineProcessesAndStopEngineEndsThem()
         {
             using var manager = Start("G1T", 2);
             WaitUntil(() => EngineProcesses("G1T") == 2);
@@ -154,7 +154,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G2_QueuedCommandsRunByPriorityAndCanceledOnesNever()
+        public void QueuedCommandsRunByPriorityAndCanceledOnesNever()
         {
             using var manager = Start("G2T");
             string file = MakeHalfBlackTiff("a.tif");
@@ -177,7 +177,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G2_StopGraphicsEngineByCommandParameterKillsItsEngineAndANewOneTakesTheNextCommand()
+        public void StopGraphicsEngineByCommandParameterKillsItsEngineAndANewOneTakesTheNextCommand()
         {
             using var manager = Start("G2K");
             using var streaming = new ManualResetEventSlim();
@@ -206,7 +206,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G1_WithKillIdleEnginesStartOnDemandAndStopWhenIdle()
+        public void WithKillIdleEnginesStartOnDemandAndStopWhenIdle()
         {
             using var manager = new LantavoGraphicsCoreCommandManager("G1K");
             manager.Initialize(1, true, _dir, _dir, false, 0, false);
@@ -219,7 +219,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G3_SizeDetectReportsTypePagesAndPageSizesOfTiffAndPostscript()
+        public void SizeDetectReportsTypePagesAndPageSizesOfTiffAndPostscript()
         {
             using var manager = Start("G3T");
             LantavoFileDetail detail = null;
@@ -243,7 +243,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G4_HistogramCountsTheChannelValuesOfTheArea()
+        public void HistogramCountsTheChannelValuesOfTheArea()
         {
             using var manager = Start("G4T");
             string file = MakeTiff("rb.tif", 400, 300, 1, (p, x, y) => x < 200 ? ((byte)255, (byte)0, (byte)0) : ((byte)0, (byte)0, (byte)255));
@@ -257,7 +257,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G5_PreviewIsWrittenToAFileOrStreamedAsGreyLinesUntilTheCallerStops()
+        public void PreviewIsWrittenToAFileOrStreamedAsGreyLinesUntilTheCallerStops()
         {
             using var manager = Start("G5T");
             string file = MakeHalfBlackTiff("a.tif");
@@ -289,7 +289,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G6_TiledPreviewWritesEachTile()
+        public void TiledPreviewWritesEachTile()
         {
             using var manager = Start("G6T");
             var tiles = Enumerable.Range(0, 4).Select(i => new LantavoGffPreviewTile(new LantavoPixelRectangle(i % 2 * 100, i / 2 * 75, 100, 75), 1, Path.Combine(_dir, "tile" + i), "tif")).ToList();
@@ -305,7 +305,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G7_MultipagePostscriptIsSplitIntoOneFilePerPage()
+        public void MultipagePostscriptIsSplitIntoOneFilePerPage()
         {
             using var manager = Start("G7T");
             var pages = new List<LantavoExecutingCommandMultipagePsEventArgs>();
@@ -320,7 +320,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G7_ASubscriberStopsTheSplitWithDoInterrupt()
+        public void ASubscriberStopsTheSplitWithDoInterrupt()
         {
             using var manager = Start("G7I");
             string fileName = Path.Combine(_dir, "many.ps");
@@ -333,7 +333,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G8_PrintSpoolsEachPrintObjectAndReportsItsCost()
+        public void PrintSpoolsEachPrintObjectAndReportsItsCost()
         {
             using var manager = Start("G8T");
             string file = MakeHalfBlackTiff("a.tif");
@@ -354,7 +354,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G9_ScanPostProcessingCutsTheAreaOfInterestMirrorsAndScales()
+        public void ScanPostProcessingCutsTheAreaOfInterestMirrorsAndScales()
         {
             using var manager = Start("G9T");
             string output = Path.Combine(_dir, "scan.tif");
@@ -368,7 +368,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G10_FileProcessingCutsRotatesAndAppendsPages()
+        public void FileProcessingCutsRotatesAndAppendsPages()
         {
             using var manager = Start("G10T");
             string input = MakeHalfBlackTiff("in.tif");
@@ -385,7 +385,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G11_DitherWritesABlackAndWhiteFileOfThePrintObject()
+        public void DitherWritesABlackAndWhiteFileOfThePrintObject()
         {
             using var manager = Start("G11T");
             string file = MakeTiff("grey.tif", 64, 64, 1, (p, x, y) => ((byte)(x < 32 ? 0 : 128), (byte)(x < 32 ? 0 : 128), (byte)(x < 32 ? 0 : 128)));
@@ -399,14 +399,14 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G12_TheFactoryFactoryRefusesAMissingPlugin()
+        public void TheFactoryFactoryRefusesAMissingPlugin()
         {
             // The engine processes of the other tests load the plug-in through the same factory.
             Assert.Throws<InvalidOperationException>(() => LantavoGraphicsEngineFactoryFactory.CreateGraphicsEngineFactory("Missing.dll", false, _dir, _dir, false));
         }
 
         [Fact]
-        public void G12_AnEngineThatCannotLoadItsPluginIsEndedAndReplaced()
+        public void AnEngineThatCannotLoadItsPluginIsEndedAndReplaced()
         {
             // An engine folder without the plug-in: every engine fails its Init.
             string folder = Directory.CreateDirectory(Path.Combine(_dir, "engine")).FullName;
@@ -441,7 +441,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G13_JobExtensionValuesAndPrintPatterns()
+        public void JobExtensionValuesAndPrintPatterns()
         {
             var rotated = new LantavoMillimeterRectangle(10, 5, 20, 10).RotatePanelRectangle(new LantavoMillimeterRectangle(0, 0, 100, 50), LantavoRotation._90);
             Assert.Equal(new[] { 35.0, 10, 10, 20 }, new[] { rotated.Position.Left, rotated.Position.Top, rotated.Size.Width, rotated.Size.Height });
@@ -462,7 +462,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void G14_IccSettingsCompareAndCopyByColorSpace()
+        public void IccSettingsCompareAndCopyByColorSpace()
         {
             var original = new LantavoIccSetting();
             var copy = new LantavoIccSetting(original);

@@ -22,7 +22,7 @@ namespace Lantavo.Tests
             return task;
         }
 
-        // N1: objects of two tasks share a row on a 300 mm roll until the width is used up.
+        // Objects of two tasks share a row on a 300 mm roll until the width is used up.
         [Fact]
         public async Task NesterPlacesObjectsIntoRowsOnTheRollWidth()
         {
@@ -68,7 +68,7 @@ namespace Lantavo.Tests
             return item;
         }
 
-        // N2: a print job numbers the page among the active pages; a scan job names the scan file.
+        // A print job numbers the page among the active pages; a scan job names the scan file.
         [Fact]
         public void StampPlaceholdersAreExpandedForAJobPage()
         {
@@ -83,7 +83,7 @@ namespace Lantavo.Tests
             Assert.Equal(("scan.tif", "3", ""), (values["FileName"], values["PageNumber"], values["SourcePageNumber"]));
         }
 
-        // N3: a user accounting setting merges in with change detection; merging it again changes nothing.
+        // A user accounting setting merges in with change detection; merging it again changes nothing.
         [Fact]
         public void UserAccountingSettingIsMergedWithChangeDetection()
         {
@@ -113,7 +113,7 @@ namespace Lantavo.Tests
             Assert.Equal("ldap.local", old.MakeSetting(false).DomainServerName);
         }
 
-        // N3: black tiers 20/60/80 become 0-20, 20-60, 60-100 and the missing colour and cyan bands are added.
+        // Black tiers 20/60/80 become 0-20, 20-60, 60-100 and the missing colour and cyan bands are added.
         [Fact]
         public void AccountingTiersAreConsolidated()
         {
@@ -128,7 +128,7 @@ namespace Lantavo.Tests
             Assert.Contains(tiers, t => t.MonochromeColorant == LantavoColorantColor.CyanColorant && t.MaximumCoverage == 100);
         }
 
-        // N4: the SMTP password is stored encoded, read back and merged; only changed values notify.
+        // The SMTP password is stored encoded, read back and merged; only changed values notify.
         [Fact]
         public void SettingsAreStoredAndMergedWithChangeNotification()
         {
@@ -157,7 +157,7 @@ namespace Lantavo.Tests
             Assert.Equal(new[] { LantavoServerSettingDynamic.IsJobManagerPausedPropertyName }, changed);
         }
 
-        // N5: switching entries off rolls up into the groups and the whole, and only enabled entries are kept.
+        // Switching entries off rolls up into the groups and the whole, and only enabled entries are kept.
         [Fact]
         public void ListContainersRollUpAndKeepEnabledEntries()
         {
@@ -184,7 +184,7 @@ namespace Lantavo.Tests
             Assert.False(enabled.IsEnabled);
         }
 
-        // S1: a description in a first-level folder is read, its paths resolved and it is marked installed;
+        // A description in a first-level folder is read, its paths resolved and it is marked installed;
         // the driver check reads the Windows registry, so elsewhere the list's own gate leaves it empty.
         [Fact]
         public void ScannerListReadsDescriptionsFromDisk()

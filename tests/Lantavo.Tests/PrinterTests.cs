@@ -7,7 +7,7 @@ using Xunit;
 namespace Lantavo.Tests;
 
 /// <summary>
-/// Jobs P1-P6: the Open API bidi module against the stand-in printer library (stubs/LantavoOpenApiPrinter),
+/// The Open API bidi module against the stand-in printer library (stubs/LantavoOpenApiPrinter),
 /// which is one printer for the whole test process.
 /// </summary>
 public class PrinterTests

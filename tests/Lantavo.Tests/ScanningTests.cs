@@ -16,7 +16,7 @@ using Xunit;
 namespace Lantavo.Tests
 {
     /// <summary>
-    /// Jobs S2, S3 and S7-S11: the demo scanner through the scan controller, the scan core and the
+    /// The demo scanner through the scan controller, the scan core and the
     /// scanner manager; the client scanner controller against the server stand-in; TIFF shrinking,
     /// gamma tables, scanner descriptions and scan requests.
     /// </summary>
@@ -99,7 +99,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S2_DemoScanThroughTheScanController_WritesTheTiffTheResultDescribes()
+        public async Task DemoScanThroughTheScanController_WritesTheTiffTheResultDescribes()
         {
             var scanner = WriteDescription(WriteImage(240, 120, 100));
             var server = new LantavoServerStandIn(new[] { scanner });
@@ -141,7 +141,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S2_BlackWhiteScan_UsesTheThresholdUpToTheLastPixelOfALine()
+        public async Task BlackWhiteScan_UsesTheThresholdUpToTheLastPixelOfALine()
         {
             // 203 pixels: the last 3 of each line are packed into a byte of their own. The blue
             // right half has the grey value 43, the threshold level 16 the grey value 17.
@@ -166,7 +166,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S2_DemoScannerReadIntoABufferShorterThanOneLine_FillsOnlyTheBuffer()
+        public async Task DemoScannerReadIntoABufferShorterThanOneLine_FillsOnlyTheBuffer()
         {
             var scanner = WriteDescription(WriteImage(100, 20, 100));
             using var demo = new LantavoDemoScannerHighLevel(scanner, null);
@@ -183,7 +183,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S3_StatusInformationAndMaintenance_OfTheActiveScanner()
+        public async Task StatusInformationAndMaintenance_OfTheActiveScanner()
         {
             var scanner = WriteDescription(WriteImage(100, 50, 100), firmwareVersion: "1.5");
             using var scanCore = new LantavoScanCoreLocal();
@@ -213,7 +213,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S3_ScanRequestWithAnUnknownOriginalType_IsRefusedBeforeAnythingStarts()
+        public async Task ScanRequestWithAnUnknownOriginalType_IsRefusedBeforeAnythingStarts()
         {
             using var scanCore = new LantavoScanCoreLocal();
             var request = new LantavoScanRequest();
@@ -222,7 +222,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public async Task S7_ScannerController_ListSelectionSpeedStartButtonAndSyncWithTheServer()
+        public async Task ScannerController_ListSelectionSpeedStartButtonAndSyncWithTheServer()
         {
             var scanner = WriteDescription(WriteImage(10, 10, 100));
             var server = new LantavoServerStandIn(new[] { scanner });
@@ -255,7 +255,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void S8_TiffImageScaling_ShrinksToTheWidthAndDividesTheResolution()
+        public void TiffImageScaling_ShrinksToTheWidthAndDividesTheResolution()
         {
             var source = WriteImage(1001, 600, 300);
             var destination = Path.Combine(_directory, "small.tif");
@@ -280,7 +280,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void S9_GammaTables_FollowTheCurveUnderTheSlope()
+        public void GammaTables_FollowTheCurveUnderTheSlope()
         {
             var table = LantavoGammaHelper.CreateGammaTable(LantavoGammaType.Gamma, 2.2, 0);
             Assert.Equal(1024, table.Length);
@@ -295,7 +295,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void S10_ScannerDescription_ReadsBackAndGivesFeaturesByFirmware()
+        public void ScannerDescription_ReadsBackAndGivesFeaturesByFirmware()
         {
             var scanner = WriteDescription(Path.Combine(_directory, "page.tif"), firmwareVersion: "1.9");
             Assert.Equal((LantavoDorrelorStiDeviceType.DemoScanner, 914.4, 100, 600.0), (scanner.DorrelorDeviceType, scanner.WidthInMillimeter, scanner.PollingTimeInMilliseconds, scanner.Resolution.PhysicalResolution.X));
@@ -314,7 +314,7 @@ namespace Lantavo.Tests
         }
 
         [Fact]
-        public void S11_ScanRequest_TakesOverAJobsQualitySettingsOnce()
+        public void ScanRequest_TakesOverAJobsQualitySettingsOnce()
         {
             var request = new LantavoScanRequest();
             var job = new ScanQualityJobSettings { ColorActive = false, BlackAndWhiteOrGrayActive = true, BlackAndWhiteOrGrayMode = ColorMode.Gray };

@@ -5,7 +5,7 @@ using Xunit;
 namespace Lantavo.Tests;
 
 /// <summary>
-/// The Status Manager's jobs D1-D4 through MainViewModel and DorrelorPrinterManager, against the snmpd
+/// The Status Manager through MainViewModel and DorrelorPrinterManager, against the snmpd
 /// that .ci/run starts on 127.0.0.1 with stubs/PrinterAgent/snmpd.conf.
 /// </summary>
 public class StatusProgramTests

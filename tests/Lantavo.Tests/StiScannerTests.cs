@@ -11,7 +11,7 @@ using Xunit;
 namespace Lantavo.Tests
 {
     /// <summary>
-    /// Jobs S4-S6: the K121/K129 scanner over STI (De.Lantavo.RenteLor), against the simulated scanner
+    /// The K121/K129 scanner over STI (De.Lantavo.RenteLor), against the simulated scanner
     /// of stubs/LantavoStiStandIn.
     /// </summary>
     [Collection("Scan folder")]
