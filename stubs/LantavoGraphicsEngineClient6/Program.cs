@@ -1,5 +1,5 @@
 // Stand-in for the graphics engine process "GraphicsEngineClient6\LantavoGraphicsEngineClient6.exe"
-// that 014 LantavoIpcServer starts for every graphics core of 012. It connects the named pipe,
+// that LantavoIpcServer starts for every graphics core (LantavoGraphicsCoreIpc). It connects the named pipe,
 // loads the renderer plug-in through the project's LantavoGraphicsEngineFactoryFactory on Init and
 // runs the commands on it (LantavoGraphicsEngineClient).
 using System;

@@ -5,7 +5,7 @@
  * paper decks, status with counters, folder, pages), answers each query from them, keeps what is
  * set and rejects what the capability block does not offer. Whenever the status block changes,
  * it calls the status callbacks the open handles registered. The block layouts are those of the
- * Dorrelor* structs of part 009.
+ * Dorrelor* structs of De.Lantavo.Printer.OpenApi.
  */
 #include <pthread.h>
 #include <stdint.h>
@@ -63,7 +63,7 @@ _Static_assert(sizeof(CounterSetting) == 0x38, "counter"); _Static_assert(sizeof
 _Static_assert(sizeof(FolderStatus) == 0x14, "folder status"); _Static_assert(sizeof(FolderProgramInfo) == 0x118, "program");
 _Static_assert(sizeof(SystemInfo) == 0xCC, "system"); _Static_assert(sizeof(PaperDeckCapability) == 0x208, "deck capability");
 
-/* codes of part 009 (LantavoOpenApiEnums.cs, OpenApi*.cs) */
+/* codes of De.Lantavo.Printer.OpenApi (LantavoOpenApiEnums.cs, OpenApi*.cs) */
 #define STATUS_ONLINE 0x20u
 #define STATUS_PRINTING 0x400u
 #define STATUS_SLEEPING 0x1000u

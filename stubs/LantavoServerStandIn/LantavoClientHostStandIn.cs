@@ -1,4 +1,4 @@
-// Stand-in for the client program that hosts 011's controllers (not part of this code base): its
+// Stand-in for the client program that hosts the client controllers (not part of this code base): its
 // connection controller, which is logged on to the server while told so, and its setting
 // controller, which keeps the client's settings in memory.
 using De.Lantavo.Client.Common.Controllers;

@@ -1,6 +1,6 @@
 // Stand-in for the product's server, which is not part of this code base: it keeps the scanner
 // descriptions it serves, the scan counter and the active scanner's firmware version and serial
-// number, answers the server calls of 011's LantavoScannerController, and announces every change
+// number, answers the server calls of LantavoScannerController, and announces every change
 // it stores to its clients, as the server's change notifications do.
 using System;
 using System.Collections.Generic;

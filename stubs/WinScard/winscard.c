@@ -1,5 +1,5 @@
 /*
- * Stand-in for the PC/SC library winscard.dll (Windows ABI, as 010 NativeMethods declares it: LONG and
+ * Stand-in for the PC/SC library winscard.dll (Windows ABI, as the card reader's NativeMethods declares it: LONG and
  * DWORD of 4 bytes, handles of pointer size, UTF-16 strings, SCARD_IO_REQUEST of 8 bytes,
  * SCARD_READERSTATEW of 64 bytes). It keeps one or more contactless readers and the cards on them,
  * read on every call from "winscard-stub.txt" beside this library, and answers the PC/SC part 3

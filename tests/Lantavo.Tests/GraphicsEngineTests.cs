@@ -6,8 +6,8 @@ using Xunit;
 namespace Lantavo.Tests
 {
     /// <summary>
-    /// The graphics engine host (012) through LantavoGraphicsCoreCommandManager, the
-    /// engine process and renderer stand-ins (stubs/), the IPC (014) and the model (015).
+    /// The graphics engine host through LantavoGraphicsCoreCommandManager, the
+    /// engine process and renderer stand-ins (stubs/), the IPC and the model.
     /// </summary>
     public class GraphicsEngineTests : IDisposable
     {
