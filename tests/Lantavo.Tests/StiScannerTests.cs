@@ -102,16 +102,17 @@ namespace Lantavo.Tests
 
             Assert.Equal(LantavoDorrelorStiScannerHighLevel.VERTICAL_SCANNER_UNIT_MAX - length, upperLeftY);
             var scanner = new LantavoDorrelorStiScannerHighLevel(NewScanner("K121"), NewDescription("K121"), null);
-            Assert.Equal(0, scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+            int SetWindow() => scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false);
+            Assert.Equal(0, SetWindow());
 
             // At 100 dpi a window twice the scanner's width still passes the pixel check: SetWindow
             // refuses it, and BringWindowParameterIntoRange narrows it to the scanner.
             resolutionX = resolutionY = 100;
             upperLeftX = upperLeftY = 0;
             width = 2 * LantavoDorrelorStiScannerHighLevel.HORIZONTAL_SCANNER_UNIT_MAX;
-            Assert.Throws<ArgumentException>(() => scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+            Assert.Throws<ArgumentException>(() => SetWindow());
             LantavoDorrelorStiScannerHighLevel.BringWindowParameterIntoRange(ref resolutionX, ref resolutionY, ref upperLeftX, ref upperLeftY, ref width, ref length, ref brightness, ref contrast, ref sharpness, ref documentType);
-            Assert.Equal(0, scanner.SetWindow(resolutionX, resolutionY, upperLeftX, upperLeftY, width, length, brightness, contrast, LantavoDorrelorColorMode.Gray, documentType, 0, 0, false, false, sharpness, LantavoDorrelorReadKind.PhotoMode, LantavoDorrelorOpticalAdjust.PerformNever, false, false, false));
+            Assert.Equal(0, SetWindow());
         }
 
         [Fact]
