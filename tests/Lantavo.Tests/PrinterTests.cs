@@ -122,6 +122,11 @@ public class PrinterTests
         Assert.True(openApi.Status.ExecuteFunctionAvailable.HasFlag(LantavoOpenApiCapableExecuteFunction.WireCleaning));
         Assert.True(openApi.Status.SpecialFunctionAvailable.HasFlag(LantavoOpenApiSpecialFunction.HighQualityPrint));
         Assert.True(connection.Printer.IsMetric);
+
+        var withoutOpenApiPart = LoadPrinterInfo().PrinterStateInfo;
+        withoutOpenApiPart.PrinterSpecific.PrinterStatePrinterSpecificOpenApi = null;
+        OnPrinter((wrapper, handle) => { wrapper.RetrievePrinterCapabilities(handle, withoutOpenApiPart); return 0; });
+        Assert.True(withoutOpenApiPart.ExitTray[0].Installed.Installed);
     }
 
     [Fact]

@@ -193,18 +193,18 @@ namespace De.Lantavo.Printer.OpenApi
                     printerSpecific.Status.SpecialFunctionAvailable |= LantavoOpenApiSpecialFunction.SmartSpeedMode;
                 }
                 printerSpecific.Status.FolderAvailable = printerCapabilities.capable_peripheral_unit.HasFlag(CODE_PERIPHERAL_UNIT.kPeripheral_Folder);
-            }
 
-            printerSpecific.Status.CodeBuiltInUnit = System.Convert.ToInt64(printerCapabilities.builtin_unit, CultureInfo.InvariantCulture);
-            printerSpecific.Status.CodePeripheralUnit = System.Convert.ToInt64(printerCapabilities.capable_peripheral_unit, CultureInfo.InvariantCulture);
+                printerSpecific.Status.CodeBuiltInUnit = System.Convert.ToInt64(printerCapabilities.builtin_unit, CultureInfo.InvariantCulture);
+                printerSpecific.Status.CodePeripheralUnit = System.Convert.ToInt64(printerCapabilities.capable_peripheral_unit, CultureInfo.InvariantCulture);
 
-            if (stateInfo.Stacker != null)
-            {
-                printerSpecific.Status.StackerAvailable = printerCapabilities.capable_peripheral_unit.HasFlag(CODE_PERIPHERAL_UNIT.kPeripheral_Stacker);
-            }
-            else
-            {
-                LantavoTracer.TraceError("No stacker defined in state info");
+                if (stateInfo.Stacker != null)
+                {
+                    printerSpecific.Status.StackerAvailable = printerCapabilities.capable_peripheral_unit.HasFlag(CODE_PERIPHERAL_UNIT.kPeripheral_Stacker);
+                }
+                else
+                {
+                    LantavoTracer.TraceError("No stacker defined in state info");
+                }
             }
             LantavoExitTrayLocation exitLocation;
             // Slot 0 of paperexit_destination is the default exit, and the matching tray is marked
