@@ -10,10 +10,13 @@ namespace De.Lantavo.RenteLor
   [StructLayout(LayoutKind.Sequential)]
   internal class InquiryCommand
   {
-    internal InquiryCommand(byte operationCode, byte allocationLength)
+    internal InquiryCommand(byte operationCode, UInt16 allocationLength)
     {
       OperationCode = operationCode;
-      AllocationLength = allocationLength;
+      // Bytes 3 and 4 carry the allocation length, high byte first, so a reply above 255 bytes
+      // is asked for in full.
+      Reserved2 = (Byte) (allocationLength >> 8);
+      AllocationLength = (Byte) allocationLength;
     }
 
     internal Byte OperationCode;
@@ -88,7 +91,7 @@ namespace De.Lantavo.RenteLor
 
         IntPtr stiInquiryData = Marshal.AllocHGlobal(dataSize);
 
-        InquiryCommand inquiryCommand = new InquiryCommand(0x12, (byte) dataSize);
+        InquiryCommand inquiryCommand = new InquiryCommand(0x12, (UInt16) dataSize);
         Int32 stiInquiryCommandSize = Marshal.SizeOf(inquiryCommand);
         IntPtr stiInquiryCommand = Marshal.AllocHGlobal(stiInquiryCommandSize);
         // fDeleteOld is false because the block was just allocated and holds no structure to

@@ -187,8 +187,7 @@ namespace De.Lantavo.RenteLor
 				var dataLen = Marshal.SizeOf( typeof( InquiryData ) );
 				var dataPtr = Marshal.AllocHGlobal( dataLen );
 
-				// The byte cast limits the InquiryData layout to 255 bytes.
-				var command = new InquiryCommand( 0x12, (byte)dataLen );
+				var command = new InquiryCommand( 0x12, (ushort)dataLen );
 				int cmdLen = Marshal.SizeOf( command );
 				var cmdPtr = Marshal.AllocHGlobal( cmdLen );
 				Marshal.StructureToPtr( command, cmdPtr, false );

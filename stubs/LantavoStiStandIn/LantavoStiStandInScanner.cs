@@ -187,6 +187,8 @@ namespace Lantavo.Stubs.Sti
                     Encoding.Unicode.GetBytes(_vendor, 0, _vendor.Length, reply, 4);
                     Encoding.Unicode.GetBytes(_product, 0, _product.Length, reply, 4 + 128);
                     Encoding.Unicode.GetBytes(_revision, 0, _revision.Length, reply, 4 + 256);
+                    // no more than the allocation length in bytes 3 and 4
+                    reply = reply[..Math.Min(reply.Length, command[3] << 8 | command[4])];
                     return 0;
                 case 0x25: // GET WINDOW
                     reply = _window ?? new byte[WINDOW_DESCRIPTOR];
