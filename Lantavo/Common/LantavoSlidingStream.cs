@@ -387,6 +387,9 @@ namespace De.Lantavo.Common
         /// <exception cref="System.ArgumentOutOfRangeException">
         /// If <paramref name="offset"/> or <paramref name="count"/> are negative.
         /// </exception>
+        /// <exception cref="System.TimeoutException">
+        /// If the buffer stays full longer than <see cref="WriteTimeout"/>.
+        /// </exception>
         public override void Write(byte[] buffer, int offset, int count)
         {
             // validate buffer arguments
@@ -417,8 +420,8 @@ namespace De.Lantavo.Common
             }
 
             // The wait is evaluated first, so even a zero-length write waits up to WriteTimeout
-            // while the buffer is full. A non-empty write that times out is not queued, and no
-            // exception is raised.
+            // while the buffer is full. A non-empty write that times out is not queued and throws
+            // TimeoutException.
             if (_notFull.Wait(_writeTimeout) || count == 0)
             {
                 lock (_syncRoot)
@@ -457,6 +460,10 @@ namespace De.Lantavo.Common
                         _notFull.Reset();
                     }
                 }
+            }
+            else
+            {
+                throw new TimeoutException("The buffer stayed full for the write timeout; nothing was written.");
             }
         }
 

@@ -45,7 +45,7 @@ namespace Lantavo.Tests
             Assert.Equal(0, stream.Read(buffer, 0, 4));
 
             stream.Write(new byte[] { 1, 2, 3, 4 }, 0, 4);
-            stream.Write(new byte[] { 5 }, 0, 1);
+            Assert.Throws<TimeoutException>(() => stream.Write(new byte[] { 5 }, 0, 1));
             Assert.Equal(4, stream.Length);
             Assert.Throws<ArgumentException>(() => stream.Write(new byte[5], 0, 5));
 
