@@ -368,10 +368,7 @@ namespace De.Lantavo.Common
         /// <exception cref="ArgumentOutOfRangeException">The value of <paramref name="initialCount"/> is invalid.</exception>
         public LantavoSemaphoreSlim(Int32 initialCount, Boolean isMaxCount)
             : this(initialCount, isMaxCount ? initialCount : Int32.MaxValue)
-        {
-            // Without a maximum, the requests that can be granted are the initial count.
-            _grantableCount = initialCount;
-        }
+        { }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="LantavoSemaphoreSlim"/> class, specifying the initial number of requests that can be granted concurrently and the maximum number of requests.
@@ -385,9 +382,9 @@ namespace De.Lantavo.Common
             // maximum below 1, or an initial count above the maximum.
             _semaphore = new SemaphoreSlim(initialCount, maxCount);
             this.MaximumCount = maxCount;
-            // EnteredCount and WaitingCount subtract from this value. With a maximum of 3 and
-            // CurrentCount 1, two are entered; with 5 occupying, 3 of them are waiting.
-            _grantableCount = maxCount;
+            // EnteredCount and WaitingCount subtract from this value. With an initial count of 3
+            // and CurrentCount 1, two are entered; with 5 occupying, 3 of them are waiting.
+            _grantableCount = initialCount;
 
             _occupyingCount = 0;
             _occupyingMaximal = 0;

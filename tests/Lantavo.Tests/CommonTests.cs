@@ -94,6 +94,9 @@ namespace Lantavo.Tests
 
             semaphore.Release();
             Assert.Throws<ObjectDisposedException>(() => semaphore.Wait(0));
+
+            using var belowTheMaximum = new LantavoSemaphoreSlim(1, 3);
+            Assert.Equal(0, belowTheMaximum.EnteredCount);
         }
 
         [Fact]
